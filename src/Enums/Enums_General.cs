@@ -3,6 +3,36 @@ using System.ComponentModel;
 namespace UILayer.Enums
 {
     /// <summary>
+    /// Angle per frame of an angle-domain acquisition, in degrees.
+    /// </summary>
+    public enum AnglePerFrame
+    {
+        ANGLE_PER_FRAME_UNDEFINED = 0,
+        ANGLE_PER_FRAME_360 = 360,
+        ANGLE_PER_FRAME_720 = 720
+    }
+
+    /// <summary>
+    /// How an extended channel combines its two source channels.
+    /// </summary>
+    public enum ChannelCombination
+    {
+        COMBINATION_UNDEFINED = 0,
+        COMBINATION_DIFFERENCE,
+        COMBINATION_SUM
+    }
+
+    /// <summary>
+    /// Signal type of a meter channel measurement.
+    /// </summary>
+    public enum ChannelSignalType
+    {
+        SIGNAL_TYPE_UNDEFINED = 0,
+        SIGNAL_TYPE_AC,
+        SIGNAL_TYPE_DC
+    }
+
+    /// <summary>
     /// Disconnect message reason
     /// </summary>
     public enum ConnectionMessage

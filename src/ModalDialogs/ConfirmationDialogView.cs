@@ -1,9 +1,5 @@
 using System.Windows;
-using UILayer.Colors;
-using UILayer.Messages;
 using UILayer.Models.Common;
-using UILayer.Presenter;
-using UILayer.Resources;
 
 namespace UILayer.ModalDialogs
 {

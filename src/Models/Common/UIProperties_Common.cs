@@ -1,5 +1,4 @@
 using System;
-using UILayer.Presenter.Tools.Meter;
 
 namespace UILayer.Models.Common
 {

@@ -27,12 +27,12 @@ namespace UILayer.Models.Configuration
         /// <summary>
         /// Backing variable for general acquisition basis configuration
         /// </summary>
-        private AcquisitionBasisConfigModel _AcquisitionBasis;
+        private AcquisitionBasisConfigurationModel _AcquisitionBasis;
 
         /// <summary>
         /// Gets or sets the acquisition configuration
         /// </summary>
-        public AcquisitionBasisConfigModel AcquisitionBasis
+        public AcquisitionBasisConfigurationModel AcquisitionBasis
         {
             // Replacing the object raises a change. Edits made inside the existing object do not
             // raise a change for this property.
@@ -154,7 +154,7 @@ namespace UILayer.Models.Configuration
         /// <param name="scopeTriggerConfiguration">Settings for scope-related triggers</param>
         /// <param name="referenceWaveforms">List of reference waveforms</param>
         public ScopeConfigModel(ScopeViewConfigModel scopeViewConfiguration, 
-                                  AcquisitionBasisConfigModel acquisitionBasis, 
+                                  AcquisitionBasisConfigurationModel acquisitionBasis, 
                                   List<StandardChannelConfigModel> standardChannels,
                                   List<DLCChannelConfigModel> dlcChannels, 
                                   List<ExtendedChannelConfigModel> extendedChannels,

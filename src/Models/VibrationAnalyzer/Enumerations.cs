@@ -1,4 +1,3 @@
-using UILayer.Presenter.Behaviors;
 using UILayer.VMM.Common;
 
 namespace UILayer.Models.VibrationAnalyzer

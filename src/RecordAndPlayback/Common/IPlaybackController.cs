@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight.Messaging;
 using UILayer.Annotations;
-using UILayer.Extensions;
 using UILayer.Interfaces;
 using UILayer.Models.Common;
 using UILayer.VMM.Common;

@@ -7,32 +7,15 @@ using System.Windows;
 
 using GalaSoft.MvvmLight.Threading;
 
-using UILayer.MapMeasurement.ViewModels;
 using System.Windows.Media;
 
-using Resources = Resources.Resources;
-using UILayer.VMM.ViewModels.VoltagePressurePlot;
-using UILayer.VMM.ViewModels;
 using UILayer.VMM.Common;
 using System.IO;
 
 using Microsoft.Win32;
-using UILayer.VMM.ViewModels.Dialogs;
-using UILayer.VMM.VMM_ViewModels;
 using System.Diagnostics;
-using UILayer.VMM.ViewModels.TabAndOverlayViewModels;
-using UILayer.VMM.Helpers;
 using System.Reflection;
-using UILayer.VMM.Common.Common_Managers;
-using UILayer.VMM.ViewModels.MenuViewModels;
-using UILayer.VMM.ViewModels.ToolViewModels;
-using UILayer.VMM.ViewModels.MenuViewModels.NVHMenuViewModels;
-using UILayer.VMM.ViewModels.ToolViewModels.NVHToolViewModels;
-using UILayer.VMM.ViewModels.ToolViewModels.BatteryToolViewModels;
 using System.Runtime.CompilerServices;
-using UILayer.VMM.VMM_Controls;
-using UILayer.VMM.VMM_Views.Dialogs;
-using Microsoft.WindowsAPICodePack.Dialogs.Controls;
 namespace UILayer.VMM.Common
 {
     /// <summary>

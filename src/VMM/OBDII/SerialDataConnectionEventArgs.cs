@@ -1,0 +1,11 @@
+using System;
+
+namespace UILayer.VMM.OBDII
+{
+    /// <summary>
+    /// Arguments of the serial data connection events.
+    /// </summary>
+    public class SerialDataConnectionEventArgs : EventArgs
+    {
+    }
+}
