@@ -13,6 +13,23 @@ namespace UILayer.Enums
     }
 
     /// <summary>
+    /// The states the application moves through from start to shut down.
+    /// </summary>
+    public enum AppState
+    {
+        NotStarted = 0,
+        ConfigLoadStarted,
+        ConfigLoadCompleted,
+        ChangingTool,
+        UserInterfaceReady,
+        AppRunning,
+        StoppingTool,
+        AppCloseStarted,
+        ShutDown,
+        SignalFinder
+    }
+
+    /// <summary>
     /// How an extended channel combines its two source channels.
     /// </summary>
     public enum ChannelCombination

@@ -5,5 +5,10 @@ namespace UILayer.Models.Common
     /// </summary>
     public class ChannelInfo
     {
+        public int ChannelId { get; set; }
+
+        public ProbeColorCode ProbeId { get; set; }
+
+        public bool IsProbeConnected { get; set; }
     }
 }

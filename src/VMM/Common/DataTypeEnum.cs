@@ -26,5 +26,20 @@ namespace UILayer.VMM.Common
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     public delegate void ClosePlaybackSessionCallback(UInt32 resultCode, UInt32 sessionId, UInt32 channelOwner);
 
+    /// <summary>
+    /// A status event of the library: the event, its value (a StatusEventValueType), a result
+    /// code, the channel and probe it concerns and, for block events, the block id.
+    /// </summary>
+    [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+    public delegate void StatusEventCallback(UInt32 eventId, UInt32 eventValue, UInt32 resultCode, UInt32 channelId, UInt32 probeId, UInt64 blockId);
+
+    /// <summary>
+    /// A record status event: the recording owner, its RecordStatus, the frame count or
+    /// timestamp recorded so far and the file recorded to.
+    /// </summary>
+    [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+    public delegate void RecordStatusEventCallback(UInt32 ownerId, UInt32 recordStatus, UInt64 frameCountOrTimestamp,
+         [MarshalAs(UnmanagedType.BStr)] string filePath);
+
     #endregion
 }

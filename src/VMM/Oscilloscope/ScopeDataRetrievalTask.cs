@@ -9,7 +9,7 @@ using UILayer.VMM.Common;
 using UILayer.VMM.OBDII;
 using UILayer.VMM.SerialData;
 using UILayer.ViewModels.Common;
-using UILayer.Classes.AppCore;
+using static UILayer.Classes.AppCore;
 
 namespace UILayer.VMM.Oscilloscope
 {

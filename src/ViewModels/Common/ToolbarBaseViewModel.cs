@@ -16,12 +16,9 @@ namespace UILayer.ViewModels.Common
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Input;
-    using UILayer.Classes.AppCore;
+    using static UILayer.Classes.AppCore;
     using UILayer.CustomControls;
-    using UILayer.DataInterfaces.WriteInterfaces;
-    using UILayer.DataInterfaces.ToolInterfaces;
     using UILayer.Models.Common;
-    using UILayer.Models.RecordPlayBack;
     using UILayer.RecordAndPlayback.Common;
     using UILayer.Utilities;
     using UILayer.VMM.VehicleData;
@@ -29,11 +26,10 @@ namespace UILayer.ViewModels.Common
     using System.Windows.Controls.Primitives;
     using System.Windows.Controls;
     using UILayer.VMM.Common;
+    using UILayer.VMM.Oscilloscope;
     using UILayer.Enums;
-    using VCDSInterfaces;
     using UILayer.VMM;
     using UILayer.Event_Args;
-    using UILayer.VMM.MeasureData;
     /// <summary>
     /// ToolbarBaseViewModel Contains common function for all the toolbar.
     /// </summary>
@@ -390,7 +386,7 @@ namespace UILayer.ViewModels.Common
             // Standard and DLC channels that are taken and owned by CurrentToolId are counted.
             if (channelstatelist.Count > 0)
             {
-                NoOfEnabledChannelsForThisTool = channelstatelist.Where(x => ((x.ChannelType == ChannelType.Standard || x.ChannelType == Enums.ChannelType.DLC) && (!x.IsChannelFree && x.CurrentOwnerId == this.CurrentToolId))).ToList().Count;
+                NoOfEnabledChannelsForThisTool = channelstatelist.Where(x => ((x.ChannelType == ChannelType.CHANNEL_TYPE_STANDARD || x.ChannelType == ChannelType.CHANNEL_TYPE_DLC) && (!x.IsChannelFree && x.CurrentOwnerId == this.CurrentToolId))).ToList().Count;
             }
 
         }
@@ -412,7 +408,7 @@ namespace UILayer.ViewModels.Common
         {
             // Only a completed recording owned by this toolbar's tool is handled. Completions for
             // other owners are ignored.
-            if (recordStatus == (uint)Enums.RecordingState.Recording_Status_Complete && this.CurrentToolId == ownerID)
+            if (recordStatus == (uint)Enums.RecordStatus.RECORD_DURATION_COMPLETE && this.CurrentToolId == ownerID)
             {
                 RecordingManager.Instance.RecordDurationCompleted(ownerID);
 
