@@ -86,3 +86,89 @@ void VMMController_Vehicle_GetStatus(uint32_t *status)
 {
     *status = vehicle_request_session == 0 ? 0 : 1;
 }
+
+/* Record settings per owner tool, and the owner recording now (0 for none). */
+#define OWNER_COUNT 8
+static struct
+{
+    uint32_t type, precision;
+    double start, length;
+    int32_t auto_save, beep;
+} record_settings[OWNER_COUNT];
+static int32_t recording_owner;
+static void *record_status_callback;
+
+void VMMController_SetRecordSettings(uint32_t owner, uint32_t type, double start, double length, uint32_t precision, int32_t auto_save, int32_t beep)
+{
+    if (owner >= OWNER_COUNT)
+        return;
+    record_settings[owner].type = type;
+    record_settings[owner].start = start;
+    record_settings[owner].length = length;
+    record_settings[owner].precision = precision;
+    record_settings[owner].auto_save = auto_save;
+    record_settings[owner].beep = beep;
+}
+
+void VMMController_GetRecordSettings(uint32_t owner, uint32_t *type, double *start, double *length, uint32_t *precision, int32_t *auto_save, int32_t *beep)
+{
+    if (owner >= OWNER_COUNT)
+        return;
+    *type = record_settings[owner].type;
+    *start = record_settings[owner].start;
+    *length = record_settings[owner].length;
+    *precision = record_settings[owner].precision;
+    *auto_save = record_settings[owner].auto_save;
+    *beep = record_settings[owner].beep;
+}
+
+void VMMController_InstallRecordStatusEventCallback(void *callback)
+{
+    record_status_callback = callback;
+}
+
+/* One recording at a time. */
+void VMMController_CanRecordingStart(uint32_t owner, int32_t *can_start)
+{
+    *can_start = recording_owner == 0;
+}
+
+void VMMController_RecordOn(int32_t owner)
+{
+    recording_owner = owner;
+}
+
+void VMMController_RecordOff(int32_t owner)
+{
+    if (recording_owner == owner)
+        recording_owner = 0;
+}
+
+/* Playback: the block-loaded callback of each session; positioning loads a window of blocks. */
+#define SESSION_COUNT 16
+#define LOADED_BLOCK_WINDOW 16
+typedef void (*data_block_loaded_callback)(uint32_t result, uint64_t requested, uint64_t response, uint64_t timestamp_us, uint32_t session);
+static data_block_loaded_callback block_loaded_callbacks[SESSION_COUNT];
+
+void VMMPlaybackController_InstallDataBlockLoadedCallback(uint32_t session, data_block_loaded_callback callback)
+{
+    if (session < SESSION_COUNT)
+        block_loaded_callbacks[session] = callback;
+}
+
+void VMMPlaybackController_PositionToBlockId(uint32_t session, uint64_t block, uint32_t clear_cache)
+{
+    if (session >= SESSION_COUNT || !block_loaded_callbacks[session])
+        return;
+    for (uint64_t loaded = block; loaded < block + LOADED_BLOCK_WINDOW; loaded++)
+        block_loaded_callbacks[session](0, block, loaded, loaded * 1000, session);
+}
+
+/* A block's data: its timestamp and status; the stand-in holds no samples. Only the leading
+   parameters are declared; the rest are left as the caller set them. */
+void VMMPlaybackController_GetDataBlockById(uint32_t mask, uint32_t session, uint64_t block, uint64_t *timestamp_us,
+                                            uint32_t desired, uint32_t zoom_start, uint32_t zoom_end, uint32_t *status)
+{
+    *timestamp_us = block * 1000;
+    *status = session < SESSION_COUNT && block_loaded_callbacks[session] ? 0 : 17;
+}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Messaging;
 using UILayer.Event_Args;
 
 namespace UILayer.Models.Common
@@ -13,7 +14,14 @@ namespace UILayer.Models.Common
     /// </summary>
     public class PropertyChangedBase : ViewModelBase
     {
-        public PropertyChangedBase()
+        public PropertyChangedBase() : this(null)
+        {
+        }
+
+        /// <summary>
+        /// A null messenger stands for the application messenger.
+        /// </summary>
+        public PropertyChangedBase(IMessenger messenger) : base(messenger)
         {
             MessengerInstance.Register<LanguageChangedArgs>(this, OnLanguageChanged);
         }

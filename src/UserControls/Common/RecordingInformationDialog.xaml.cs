@@ -7,7 +7,6 @@ using UILayer.Models.Common;
 using UILayer.RecordAndPlayback.Common;
 using UILayer.VMM.VehicleData;
 
-using VMSUtils;
 
 namespace UILayer.UserControls.Common
 {

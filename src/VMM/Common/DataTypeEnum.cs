@@ -41,5 +41,12 @@ namespace UILayer.VMM.Common
     public delegate void RecordStatusEventCallback(UInt32 ownerId, UInt32 recordStatus, UInt64 frameCountOrTimestamp,
          [MarshalAs(UnmanagedType.BStr)] string filePath);
 
+    /// <summary>
+    /// A block of a playback session has been loaded: the result, the block asked for, the
+    /// block loaded, its timestamp and the session.
+    /// </summary>
+    [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+    public delegate void DataBlockLoadedCallback(UInt32 resultCode, UInt64 requestedBlockId, UInt64 responseBlockId, UInt64 responseTimestampMicroseconds, UInt32 sessionId);
+
     #endregion
 }

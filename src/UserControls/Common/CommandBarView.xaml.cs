@@ -1,0 +1,64 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using UILayer.Enums;
+
+namespace UILayer.UserControls.Common
+{
+    /// <summary>
+    /// The command bar of a chart viewport: record, snapshot and full-screen controls, whose
+    /// clicks it raises to the viewport. Its DataContext is the toolbar's view model.
+    /// </summary>
+    public partial class CommandBarView : UserControl
+    {
+        public static readonly DependencyProperty IsStartRecordingEnabledProperty =
+            DependencyProperty.Register("IsStartRecordingEnabled", typeof(bool), typeof(CommandBarView), new PropertyMetadata(true));
+
+        public CommandBarView(ToolType toolType)
+        {
+            ToolType = toolType;
+            InitializeComponent();
+            Loaded += (sender, e) => Raise(CommandBarViewLoaded);
+        }
+
+        public event EventHandler CommandBarViewLoaded;
+        public event EventHandler SnapshotClicked;
+        public event EventHandler MaximizeScreenClicked;
+        public event EventHandler RecordClicked;
+
+        /// <summary>
+        /// The tool whose viewport this bar serves.
+        /// </summary>
+        public ToolType ToolType { get; private set; }
+
+        /// <summary>
+        /// Whether the record control can be used; false while the record settings are invalid.
+        /// </summary>
+        public bool IsStartRecordingEnabled
+        {
+            get { return (bool)GetValue(IsStartRecordingEnabledProperty); }
+            set { SetValue(IsStartRecordingEnabledProperty, value); }
+        }
+
+        private void OnRecordClick(object sender, RoutedEventArgs e)
+        {
+            Raise(RecordClicked);
+        }
+
+        private void OnSnapshotClick(object sender, RoutedEventArgs e)
+        {
+            Raise(SnapshotClicked);
+        }
+
+        private void OnMaximizeScreenClick(object sender, RoutedEventArgs e)
+        {
+            Raise(MaximizeScreenClicked);
+        }
+
+        private void Raise(EventHandler handler)
+        {
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+    }
+}
