@@ -1,9 +1,12 @@
 using System;
 using System.Windows;
 using UILayer.Classes;
+using UILayer.Converters;
 using UILayer.Enums;
 using UILayer.Models;
+using UILayer.UserControls.DigitalMultimeter;
 using UILayer.ViewModels.Common;
+using UILayer.ViewModels.DigitalMultimeter;
 using UILayer.Views;
 using UILayer.VMM.Common;
 using UILayer.VMM.Common.VMMConnectionManager;
@@ -14,8 +17,9 @@ namespace UILayer
     {
         /// <summary>
         /// Creates the application core, starts the measurement library and connects to the first
-        /// available device, then runs the main window until it closes, and shuts the library
-        /// down. The application state follows each step.
+        /// available device, opens the live multimeter tab, loads the configuration, then runs
+        /// the main window until it closes, and shuts the library down. The application state
+        /// follows each step.
         /// </summary>
         [STAThread]
         public static void Main()
@@ -33,7 +37,15 @@ namespace UILayer
                 Source = new Uri("pack://application:,,,/UILayer;component/Resources/Strings.xaml")
             });
 
-            MainWindow mainWindow = new MainWindow { DataContext = new MainWindowViewModel() };
+            MainWindowViewModel mainWindowViewModel = new MainWindowViewModel();
+            mainWindowViewModel.TabItems.Add(CreateLiveTab());
+
+            stateManager.ChangeState(AppState.ConfigLoadStarted);
+            AppCore.ConfigManager.Load();
+            stateManager.ChangeState(AppState.ConfigLoadCompleted);
+            stateManager.ChangeTool(ToolType.eMULTIMULTIMETER);
+
+            MainWindow mainWindow = new MainWindow { DataContext = mainWindowViewModel };
             mainWindow.Loaded += (sender, e) =>
             {
                 stateManager.ChangeState(AppState.UserInterfaceReady);
@@ -48,6 +60,22 @@ namespace UILayer
             application.Run(mainWindow);
 
             controller.Terminate();
+        }
+
+        /// <summary>
+        /// The tab of the live digital multimeter.
+        /// </summary>
+        private static TabItemViewModel CreateLiveTab()
+        {
+            DigitalMultimeterViewPortViewModel viewport = new DigitalMultimeterViewPortViewModel(App.Instance.MessengerInstance);
+            return new TabItemViewModel(Visibility.Collapsed, 0, (uint)ToolType.eMULTIMULTIMETER)
+            {
+                ResourceKeyName = new EnumDescriptionConverter(typeof(ToolType)).ConvertToString(ToolType.eMULTIMULTIMETER),
+                ViewPort = new DigitalMultimeterViewportView { DataContext = viewport },
+                ViewToolBar = viewport.ViewToolBar,
+                ConfigurationPaneContent = viewport.ConfigurationPaneContent,
+                IsTabSelected = true
+            };
         }
     }
 }

@@ -214,6 +214,8 @@ namespace UILayer.ViewModels
                     break;
                 case AppState.SignalFinder:
                     break;
+                case AppState.UserInterfaceReady:
+                    break;
 
                 default:
                     throw new ArgumentOutOfRangeException();

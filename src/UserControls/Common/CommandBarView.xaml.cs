@@ -2,17 +2,21 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using UILayer.Enums;
+using UILayer.ViewModels.Common;
 
 namespace UILayer.UserControls.Common
 {
     /// <summary>
-    /// The command bar of a chart viewport: record, snapshot and full-screen controls, whose
-    /// clicks it raises to the viewport. Its DataContext is the toolbar's view model.
+    /// The command bar of a chart viewport: record, snapshot, full-screen and speaker controls.
+    /// It raises the clicks to the viewport. Its DataContext is the toolbar's view model.
     /// </summary>
     public partial class CommandBarView : UserControl
     {
         public static readonly DependencyProperty IsStartRecordingEnabledProperty =
             DependencyProperty.Register("IsStartRecordingEnabled", typeof(bool), typeof(CommandBarView), new PropertyMetadata(true));
+
+        public static readonly DependencyProperty SpeakerProperty =
+            DependencyProperty.Register("Speaker", typeof(SpeakerViewModel), typeof(CommandBarView), new PropertyMetadata(null));
 
         public CommandBarView(ToolType toolType)
         {
@@ -38,6 +42,15 @@ namespace UILayer.UserControls.Common
         {
             get { return (bool)GetValue(IsStartRecordingEnabledProperty); }
             set { SetValue(IsStartRecordingEnabledProperty, value); }
+        }
+
+        /// <summary>
+        /// The speaker the speaker control switches.
+        /// </summary>
+        public SpeakerViewModel Speaker
+        {
+            get { return (SpeakerViewModel)GetValue(SpeakerProperty); }
+            set { SetValue(SpeakerProperty, value); }
         }
 
         private void OnRecordClick(object sender, RoutedEventArgs e)

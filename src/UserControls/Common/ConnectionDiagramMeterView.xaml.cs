@@ -5,6 +5,7 @@ using UILayer.Enums;
 using UILayer.Event_Args;
 using UILayer.EventManager;
 using UILayer.Utilities;
+using UILayer.ViewModels.Common;
 using UILayer.Views.Common;
 
 namespace UILayer.UserControls.Common
@@ -28,6 +29,7 @@ namespace UILayer.UserControls.Common
             // Listens to state changes directly and to the messenger, so the label is set when the
             // UI becomes ready and again when predefined mode is left.
             AppCore.StateManager.StateChanged += StateManager_StateChanged;
+            LanguageEventManager.AddListener(UserPreferencesViewModel.GetSingleInstance(), this);
             
             App.Instance.MessengerInstance.Register<ExitPredefinedModeArgs>(this, OnExitPredefinedMode);
         }

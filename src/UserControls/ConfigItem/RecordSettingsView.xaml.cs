@@ -432,8 +432,8 @@ namespace UILayer.UserControls.ConfigItem
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
         private void ValidateAndSetSettings()
         {
-            // Nothing is stored while loading or when the owner tool is UNKNOWN.
-            if ((_bLoadingSettings == false) && (_ownerToolId != ToolType.UNKNOWN))
+            // Nothing is stored while loading or when the owner tool is undefined.
+            if ((_bLoadingSettings == false) && (_ownerToolId != ToolType.eUNDEFINED))
             {
                 RecordingManager.Instance.SetRecordSettings(
                     (uint)_ownerToolId, (uint)SelectedRecordingType.Value,

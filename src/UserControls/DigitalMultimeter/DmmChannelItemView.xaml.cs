@@ -375,7 +375,7 @@ namespace UILayer.UserControls.DigitalMultimeter
             switch (type)
             {
                 case ChannelMeasurementType.MEASUREMENT_TYPE_VOLTAGE:
-                case ChannelMeasurementType.MEASUREMENT_TYPE_TEMP:
+                case ChannelMeasurementType.MEASUREMENT_TYPE_TEMPERATURE:
                 case ChannelMeasurementType.MEASUREMENT_TYPE_AUDIO:
                     // the problem is MEASUREMENT_TYPE_VOLTAGE is also SigGen source (it is for the second unit though)
 

@@ -1,0 +1,10 @@
+namespace UILayer.RecordAndPlayback.Common
+{
+    /// <summary>
+    /// The tools that own recordings, numbered as their ToolType.
+    /// </summary>
+    public enum RecordingOwner
+    {
+        DigitalMultimeter = 2
+    }
+}
