@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
 using UILayer.Enums;
@@ -22,7 +23,9 @@ namespace UILayer.RecordAndPlayback.Common
         private readonly CreatePlaybackSessionCallback _createPlaybackSessionCallback;
         private readonly ClosePlaybackSessionCallback _closePlaybackSessionCallback;
         private readonly Dictionary<uint, List<Delegate>> _sessionCallbacks = new Dictionary<uint, List<Delegate>>();
-        private readonly Queue<bool> _pendingSessionsSaved = new Queue<bool>();
+        // The recordings asked for, in order, each with whether it is saved; and the open sessions' recordings.
+        private readonly Queue<Tuple<string, bool>> _pendingSessions = new Queue<Tuple<string, bool>>();
+        private readonly Dictionary<uint, string> _sessionFilePaths = new Dictionary<uint, string>();
 
         private PlaybackController()
         {
@@ -36,14 +39,18 @@ namespace UILayer.RecordAndPlayback.Common
         }
 
         /// <summary>
-        /// Has the library open the recording at filePath as a playback session. A recording
-        /// not saved yet opens as a temporary session, which File > Save can keep.
+        /// Has the library open the recording at filePath as a playback session, unless it is
+        /// open or being opened already. A recording not saved yet opens as a temporary session,
+        /// which File > Save can keep.
         /// </summary>
         public void CreatePlaybackSession(string filePath, bool isSavedRecording)
         {
-            lock (_pendingSessionsSaved)
+            lock (_pendingSessions)
             {
-                _pendingSessionsSaved.Enqueue(isSavedRecording);
+                if (_pendingSessions.Any(x => string.Equals(x.Item1, filePath, StringComparison.OrdinalIgnoreCase))
+                    || _sessionFilePaths.Values.Any(x => string.Equals(x, filePath, StringComparison.OrdinalIgnoreCase)))
+                    return;
+                _pendingSessions.Enqueue(Tuple.Create(filePath, isSavedRecording));
             }
             NativeMethods.VMMPlaybackController_CreatePlaybackSession(filePath, _createPlaybackSessionCallback);
         }
@@ -210,9 +217,12 @@ namespace UILayer.RecordAndPlayback.Common
         private void OnPlaybackSessionCreated(uint resultCode, uint sessionId, uint channelOwner)
         {
             bool isSavedRecording;
-            lock (_pendingSessionsSaved)
+            lock (_pendingSessions)
             {
-                isSavedRecording = _pendingSessionsSaved.Count == 0 || _pendingSessionsSaved.Dequeue();
+                Tuple<string, bool> request = _pendingSessions.Dequeue();
+                isSavedRecording = request.Item2;
+                if (resultCode == (uint)ResponseCodes.RESPONSE_SUCCESS)
+                    _sessionFilePaths[sessionId] = request.Item1;
             }
 
             if (resultCode != (uint)ResponseCodes.RESPONSE_SUCCESS)
@@ -233,6 +243,10 @@ namespace UILayer.RecordAndPlayback.Common
             lock (_sessionCallbacks)
             {
                 _sessionCallbacks.Remove(sessionId);
+            }
+            lock (_pendingSessions)
+            {
+                _sessionFilePaths.Remove(sessionId);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace UILayer.ViewModels.DigitalMultimeter
             _meterDataUpdateCallback = OnMeterDataUpdate;
             Speaker = new SpeakerViewModel();
             ChannelHeaders = new ObservableCollection<ViewPortItemHeader>();
-            ViewToolBar.DataContext = new ToolbarBaseViewModel(true);
+            ViewToolBar.DataContext = new ToolbarBaseViewModel(true) { CurrentToolId = (uint)ToolType };
 
             List<DmmChannelItemView> channels = new List<DmmChannelItemView>();
             for (int channel = 0; channel < ChannelCount; channel++)

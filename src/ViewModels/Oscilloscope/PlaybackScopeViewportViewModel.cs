@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Dynamic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -21,8 +22,8 @@ namespace UILayer.ViewModels.Oscilloscope
 {
     /// <summary>
     /// The viewport of a playback tab: mini images of the recording's first blocks, the frame of
-    /// the selected block and its zoomed part, the recording's settings, and the waveform actions
-    /// of the File menu.
+    /// the selected block and its zoomed part, the cursor readings, the recording's settings, and
+    /// the waveform actions of the File menu.
     /// </summary>
     public class PlaybackScopeViewportViewModel : BaseViewPortChartViewModel
     {
@@ -45,6 +46,9 @@ namespace UILayer.ViewModels.Oscilloscope
         private bool _isZoomApplied;
         private uint _zoomStartIndex;
         private uint _zoomEndIndex;
+        private uint _cursorAPosition;
+        private uint _cursorBPosition;
+        private uint _frameSampleCount;
 
         /// <summary>
         /// The part of a frame chosen for the arbitrary waveform: block, channel (0..3) and time
@@ -57,6 +61,8 @@ namespace UILayer.ViewModels.Oscilloscope
             _token = "Playback" + sessionId;
             MiniImages = new ObservableCollection<KeyValuePair<ulong, List<LiveScopeData>>>();
             ShowRecordingInformationCommand = new RelayCommand(p => ShowRecordingInformation());
+            Cursors = new ScopeCursorViewModel(_token);
+            MessengerInstance.Register<MessengerEvent>(this, _token, OnCursorEvent);
 
             _timelineDataRetrieval = new GeneralTimelineDataRetrieval(sessionId)
             {
@@ -74,6 +80,8 @@ namespace UILayer.ViewModels.Oscilloscope
         public PlaybackDivisionViewModel Division { get; private set; }
 
         public RecordSettingsViewModel RecordSettings { get; private set; }
+
+        public ScopeCursorViewModel Cursors { get; private set; }
 
         public ObservableCollection<KeyValuePair<ulong, List<LiveScopeData>>> MiniImages { get; private set; }
 
@@ -131,6 +139,33 @@ namespace UILayer.ViewModels.Oscilloscope
             set { SetProperty(ref _zoomEndIndex, value, x => ApplyZoom()); }
         }
 
+        /// <summary>
+        /// Samples per channel of the frame shown.
+        /// </summary>
+        public uint FrameSampleCount
+        {
+            get { return _frameSampleCount; }
+            private set { SetProperty(ref _frameSampleCount, value); }
+        }
+
+        /// <summary>
+        /// The sample of the frame cursor A is on.
+        /// </summary>
+        public uint CursorAPosition
+        {
+            get { return _cursorAPosition; }
+            set { SetProperty(ref _cursorAPosition, value, x => SendCursorValues()); }
+        }
+
+        /// <summary>
+        /// The sample of the frame cursor B is on.
+        /// </summary>
+        public uint CursorBPosition
+        {
+            get { return _cursorBPosition; }
+            set { SetProperty(ref _cursorBPosition, value, x => SendCursorValues()); }
+        }
+
         public ICommand ShowRecordingInformationCommand { get; private set; }
 
         public bool CanSelectArbitraryWaveform
@@ -139,12 +174,19 @@ namespace UILayer.ViewModels.Oscilloscope
         }
 
         /// <summary>
-        /// Takes the selected channel over the whole frame shown as the arbitrary waveform.
+        /// Takes the selected channel between the time cursors as the arbitrary waveform, or over
+        /// the whole frame shown while the cursors are on the same sample.
         /// </summary>
         public void SelectArbitraryWaveform()
         {
-            ulong frameMicroseconds = (ulong)(SelectedChannel.uSampleCountPerChannel * (double)_currentSamplingPeriod * 1e6);
-            _arbitraryWaveformSelection = Tuple.Create(_currentBlockId, (uint)(SelectedChannel.ChannelID - 1), 0UL, frameMicroseconds);
+            ulong startMicroseconds = (ulong)(Math.Min(Cursors.XAxisAValue, Cursors.XAxisBValue) * 1e6);
+            ulong endMicroseconds = (ulong)(Math.Max(Cursors.XAxisAValue, Cursors.XAxisBValue) * 1e6);
+            if (Cursors.XAxisDeltaValue <= 0)
+            {
+                startMicroseconds = 0;
+                endMicroseconds = (ulong)(SelectedChannel.uSampleCountPerChannel * (double)_currentSamplingPeriod * 1e6);
+            }
+            _arbitraryWaveformSelection = Tuple.Create(_currentBlockId, (uint)(SelectedChannel.ChannelID - 1), startMicroseconds, endMicroseconds);
         }
 
         public bool CanSaveAsArbitraryWaveform
@@ -187,8 +229,8 @@ namespace UILayer.ViewModels.Oscilloscope
         }
 
         /// <summary>
-        /// Reads the recording, its scope configuration and its recorded channels, and fills the
-        /// configuration pane with them.
+        /// Reads the recording, its scope configuration and its recorded channels, gives each
+        /// recorded channel its cursors, and fills the configuration pane.
         /// </summary>
         protected override void Configure()
         {
@@ -196,8 +238,18 @@ namespace UILayer.ViewModels.Oscilloscope
             _channelBitMask = 0;
             for (uint channel = 0; channel < 4; channel++)
             {
-                if (IsChannelRecorded(channel))
-                    _channelBitMask |= 1u << (int)channel;
+                ChannelMeasurementType measurementType;
+                uint color;
+                if (!IsChannelRecorded(channel, out measurementType, out color))
+                    continue;
+
+                _channelBitMask |= 1u << (int)channel;
+                dynamic channelEnabled = new ExpandoObject();
+                channelEnabled.IsChannelEnabled = true;
+                channelEnabled.ChannelID = (int)channel + 1;
+                channelEnabled.SelectedScale = new Scale { UnitType = UnitOf(measurementType) };
+                channelEnabled.ConnectionProbeColor = "#" + color.ToString("X8");
+                MessengerInstance.Send(new MessengerEvent { Type = MessengerType.ChannelEnabled, Data = channelEnabled }, _token);
             }
 
             Division = new PlaybackDivisionViewModel(_token, SessionId, ScopeConfiguration.Load(SessionId));
@@ -250,17 +302,89 @@ namespace UILayer.ViewModels.Oscilloscope
             ViewToolBar.IsStartRecordingEnabled = false;
         }
 
-        private bool IsChannelRecorded(uint channel)
+        /// <summary>
+        /// Whether the channel was recorded, with what it measured and its color (ARGB).
+        /// </summary>
+        private bool IsChannelRecorded(uint channel, out ChannelMeasurementType measurementType, out uint color)
         {
-            uint enabled, owner, measurementType, autoRange, coupling, filter, invert, color, acquireMode, probeRequired, voltageType;
+            uint enabled, owner, type, autoRange, coupling, filter, invert, acquireMode, probeRequired, voltageType;
             ulong valuePerDivision, hardwareScale, scopeFilter;
             long rangeMinimum, rangeMaximum;
             float displayOffset;
             bool sharedWithSigGen;
-            NativeMethods.VMMPlaybackController_GetStandardChannelConfiguration(SessionId, channel, out enabled, out owner, out measurementType,
+            NativeMethods.VMMPlaybackController_GetStandardChannelConfiguration(SessionId, channel, out enabled, out owner, out type,
                 out valuePerDivision, out rangeMinimum, out rangeMaximum, out autoRange, out coupling, out filter, out invert, out color,
                 out hardwareScale, out scopeFilter, out acquireMode, out probeRequired, out voltageType, out displayOffset, out sharedWithSigGen);
+            measurementType = (ChannelMeasurementType)type;
             return enabled != 0;
+        }
+
+        private static MeasurementUnitType UnitOf(ChannelMeasurementType measurementType)
+        {
+            switch (measurementType)
+            {
+                case ChannelMeasurementType.MEASUREMENT_TYPE_VOLTAGE:
+                case ChannelMeasurementType.MEASUREMENT_TYPE_VOLTAGE_PHOTOTACH:
+                    return MeasurementUnitType.V;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_IGNITION:
+                    return MeasurementUnitType.kV;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_CURRENT_50AMPS:
+                case ChannelMeasurementType.MEASUREMENT_TYPE_CURRENT_500AMPS:
+                    return MeasurementUnitType.A;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_RESISTANCE:
+                case ChannelMeasurementType.MEASUREMENT_TYPE_CONTINUITY:
+                    return MeasurementUnitType.Ohm;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_FREQUENCY:
+                    return MeasurementUnitType.Hz;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_PULSEWIDTH:
+                case ChannelMeasurementType.MEASUREMENT_TYPE_PERIOD:
+                    return MeasurementUnitType.ms;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_PRESSURE:
+                    return MeasurementUnitType.psi;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_TEMPERATURE:
+                    return MeasurementUnitType.celsius;
+                case ChannelMeasurementType.MEASUREMENT_TYPE_ACCELERATION:
+                    return MeasurementUnitType.G;
+                default:
+                    return MeasurementUnitType.Undefined;
+            }
+        }
+
+        /// <summary>
+        /// Sends the time at each cursor, and the values at the cursors of each channel whose
+        /// cursors are enabled, to the cursor readings.
+        /// </summary>
+        private void SendCursorValues()
+        {
+            List<LiveScopeData> frame = CurrentFrame;
+            if (frame == null)
+                return;
+
+            SendCursorValues(0, CursorAPosition * (double)_currentSamplingPeriod, CursorBPosition * (double)_currentSamplingPeriod);
+            foreach (ScopeCursorItemViewModel cursor in Cursors.CursorItemSource.Where(x => x.IsCursorEnabled).ToList())
+            {
+                LiveScopeData trace = frame.FirstOrDefault(x => x.ChannelID == cursor.CursorID);
+                if (trace != null && trace.fYValues != null && trace.fYValues.Length > 0)
+                {
+                    int last = trace.fYValues.Length - 1;
+                    SendCursorValues(cursor.CursorID, trace.fYValues[Math.Min((int)CursorAPosition, last)], trace.fYValues[Math.Min((int)CursorBPosition, last)]);
+                }
+            }
+        }
+
+        private void SendCursorValues(int cursorId, double cursorAPosition, double cursorBPosition)
+        {
+            dynamic cursorValues = new ExpandoObject();
+            cursorValues.CursorID = cursorId;
+            cursorValues.CursorAPos = cursorAPosition;
+            cursorValues.CursorBPos = cursorBPosition;
+            MessengerInstance.Send(new MessengerEvent { Type = MessengerType.CursorValuesChanged, Data = cursorValues }, _token);
+        }
+
+        private void OnCursorEvent(MessengerEvent messengerEvent)
+        {
+            if (messengerEvent.Type == MessengerType.Cursor)
+                SendCursorValues();
         }
 
         private void ApplyZoom()
@@ -301,6 +425,8 @@ namespace UILayer.ViewModels.Oscilloscope
             _currentSamplingPeriod = samplingPeriod;
             CurrentFrame = traces;
             SelectedChannel = traces.FirstOrDefault();
+            FrameSampleCount = SelectedChannel == null ? 0 : SelectedChannel.uSampleCountPerChannel;
+            SendCursorValues();
             if (!IsZoomApplied)
                 ZoomFrame = null;
         }
