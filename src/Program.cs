@@ -16,26 +16,29 @@ namespace UILayer
     public static class Program
     {
         /// <summary>
-        /// Creates the application core, starts the measurement library and connects to the first
-        /// available device, opens the live multimeter tab, loads the configuration, then runs
-        /// the main window until it closes, and shuts the library down. The application state
-        /// follows each step.
+        /// Creates the application core and the WPF application, starts the measurement library and
+        /// connects to the first available device, opens the live multimeter tab, loads the
+        /// configuration, then runs the main window until it closes, and shuts the library down.
+        /// The application state follows each step.
         /// </summary>
         [STAThread]
         public static void Main()
         {
             App app = App.Instance;
             StateManager stateManager = AppCore.StateManager;
-            VMMController controller = VMMController.Instance;
-            controller.Start();
-            app.VmmController.LogInfo("Program::Main : measurement library started");
-            ConnectionManager.Instance.ConnectDevice(new ConnectedDeviceModel());
 
+            // The WPF application exists before the library starts, so that the first status
+            // events find it.
             Application application = new Application();
             application.Resources.MergedDictionaries.Add(new ResourceDictionary
             {
                 Source = new Uri("pack://application:,,,/UILayer;component/Resources/Strings.xaml")
             });
+
+            VMMController controller = VMMController.Instance;
+            controller.Start();
+            app.VmmController.LogInfo("Program::Main : measurement library started");
+            ConnectionManager.Instance.ConnectDevice(new ConnectedDeviceModel());
 
             MainWindowViewModel mainWindowViewModel = new MainWindowViewModel();
             mainWindowViewModel.TabItems.Add(CreateLiveTab());

@@ -71,7 +71,7 @@ namespace UILayer.ViewModels.Oscilloscope
                 SendDataToPlaybackView = OnFrameData,
                 SendZoomData = OnZoomData
             };
-            ViewToolBar.DataContext = new ToolbarBaseViewModel(false);
+            ViewToolBar.DataContext = new ToolbarBaseViewModel(false) { IsSpeakerVisible = false };
 
             Configure();
             Load();
