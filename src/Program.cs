@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using System.Windows.Threading;
 using UILayer.Classes;
 using UILayer.Converters;
 using UILayer.Enums;
@@ -19,7 +20,8 @@ namespace UILayer
         /// Creates the application core and the WPF application, starts the measurement library and
         /// connects to the first available device, opens the live multimeter tab, loads the
         /// configuration, then runs the main window until it closes, and shuts the library down.
-        /// The application state follows each step.
+        /// The application state follows each step, and the splash screen shows the start's
+        /// progress until the main window has loaded.
         /// </summary>
         [STAThread]
         public static void Main()
@@ -35,22 +37,31 @@ namespace UILayer
                 Source = new Uri("pack://application:,,,/UILayer;component/Resources/Strings.xaml")
             });
 
+            SplashScreenViewModel splashScreenViewModel = new SplashScreenViewModel();
+            SplashScreenView splashScreen = new SplashScreenView { DataContext = splashScreenViewModel };
+            splashScreen.Show();
+
             VMMController controller = VMMController.Instance;
             controller.Start();
             app.VmmController.LogInfo("Program::Main : measurement library started");
+            ShowProgress(splashScreenViewModel, 25);
             ConnectionManager.Instance.ConnectDevice(new ConnectedDeviceModel());
+            ShowProgress(splashScreenViewModel, 50);
 
             MainWindowViewModel mainWindowViewModel = new MainWindowViewModel();
             mainWindowViewModel.TabItems.Add(CreateLiveTab());
+            ShowProgress(splashScreenViewModel, 75);
 
             stateManager.ChangeState(AppState.ConfigLoadStarted);
             AppCore.ConfigManager.Load();
             stateManager.ChangeState(AppState.ConfigLoadCompleted);
             stateManager.ChangeTool(ToolType.eMULTIMULTIMETER);
+            ShowProgress(splashScreenViewModel, 100);
 
             MainWindow mainWindow = new MainWindow { DataContext = mainWindowViewModel };
             mainWindow.Loaded += (sender, e) =>
             {
+                splashScreen.Close();
                 stateManager.ChangeState(AppState.UserInterfaceReady);
                 stateManager.ChangeState(AppState.AppRunning);
             };
@@ -63,6 +74,17 @@ namespace UILayer
             application.Run(mainWindow);
 
             controller.Terminate();
+        }
+
+        /// <summary>
+        /// Moves the splash screen on, and lets it draw before the next step of the start runs.
+        /// </summary>
+        private static void ShowProgress(SplashScreenViewModel splashScreen, double value)
+        {
+            splashScreen.Value = value;
+            DispatcherFrame frame = new DispatcherFrame();
+            Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => frame.Continue = false));
+            Dispatcher.PushFrame(frame);
         }
 
         /// <summary>

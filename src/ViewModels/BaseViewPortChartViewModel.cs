@@ -42,7 +42,6 @@ namespace UILayer.ViewModels
             _viewToolBar = new CommandBarView(toolType);
             _viewToolBar.CommandBarViewLoaded += CommandBar_Loaded;
             _viewToolBar.SnapshotClicked += CommandBar_SnapshotClicked;
-            _viewToolBar.MaximizeScreenClicked += CommandBar_MaximizeScreenClicked;
 
             // Only live tabs (SessionId 0) get the record button handler and recording events. A
             // playback tab never starts or follows a recording.
@@ -174,12 +173,6 @@ namespace UILayer.ViewModels
         /// Runs each time the toolbar raises CommandBarViewLoaded.
         /// </summary>
         protected abstract void OnViewToolBarLoaded();
-
-        // ReSharper disable once UnusedParameter.Local
-        private void CommandBar_MaximizeScreenClicked(object sender, EventArgs args)
-        {
-            MaximizeScreen();
-        }
 
         // ReSharper disable once UnusedParameter.Local
         private void CommandBar_RecordClicked(object sender, EventArgs args)

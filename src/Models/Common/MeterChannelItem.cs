@@ -22,5 +22,12 @@ namespace UILayer.Models.Common
         public float AvgValue { get; set; }
 
         public float Frequency { get; set; }
+
+        /// <summary>
+        /// In nanoseconds, as the library gives it.
+        /// </summary>
+        public float Period { get; set; }
+
+        public float DutyCycle { get; set; }
     }
 }

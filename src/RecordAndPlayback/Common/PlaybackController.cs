@@ -194,7 +194,9 @@ namespace UILayer.RecordAndPlayback.Common
                     MinValue = min[channel],
                     MaxValue = max[channel],
                     AvgValue = average[channel],
-                    Frequency = frequency[channel]
+                    Frequency = frequency[channel],
+                    Period = period[channel],
+                    DutyCycle = dutyCycle[channel]
                 });
             }
             return items;

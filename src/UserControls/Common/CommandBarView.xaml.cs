@@ -8,7 +8,8 @@ namespace UILayer.UserControls.Common
 {
     /// <summary>
     /// The command bar of a chart viewport: record, snapshot, full-screen and speaker controls.
-    /// It raises the clicks to the viewport. Its DataContext is the toolbar's view model.
+    /// It raises the record and snapshot clicks to the viewport; the full-screen control runs the
+    /// toolbar's command, shared by every tab. Its DataContext is the toolbar's view model.
     /// </summary>
     public partial class CommandBarView : UserControl
     {
@@ -27,7 +28,6 @@ namespace UILayer.UserControls.Common
 
         public event EventHandler CommandBarViewLoaded;
         public event EventHandler SnapshotClicked;
-        public event EventHandler MaximizeScreenClicked;
         public event EventHandler RecordClicked;
 
         /// <summary>
@@ -61,11 +61,6 @@ namespace UILayer.UserControls.Common
         private void OnSnapshotClick(object sender, RoutedEventArgs e)
         {
             Raise(SnapshotClicked);
-        }
-
-        private void OnMaximizeScreenClick(object sender, RoutedEventArgs e)
-        {
-            Raise(MaximizeScreenClicked);
         }
 
         private void Raise(EventHandler handler)

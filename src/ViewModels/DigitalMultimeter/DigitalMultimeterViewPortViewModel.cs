@@ -92,7 +92,8 @@ namespace UILayer.ViewModels.DigitalMultimeter
 
         /// <summary>
         /// Reads each channel's configuration from the device, with the probe connected to it,
-        /// and enables the channels the configuration has on.
+        /// and enables the channels the configuration has on. A channel whose configuration names
+        /// no measurement offers its probe's.
         /// </summary>
         protected override void Load()
         {
@@ -107,6 +108,8 @@ namespace UILayer.ViewModels.DigitalMultimeter
                 item.ProbeConnect(ChannelManager.IChannelmanagerInstance.GetChannelStateById(channel).ProbeId);
                 if (DataRepository.MakeChannelMeasurementSources(config.MeasurementType).Count > 0)
                     item.ConfigureChannel(config);
+                else
+                    item.LoadMeasurementSources(item.ProbeId);
                 item.IsChannelEnabled = config.IsChannelOn;
             }
             _isLoading = false;
@@ -312,7 +315,8 @@ namespace UILayer.ViewModels.DigitalMultimeter
                 header.MaxValueUnit = unit;
                 header.AvgValue = Format(reading.AvgValue);
                 header.Frequency = reading.Frequency > 0 ? Format(reading.Frequency) + " Hz" : null;
-                header.Period = reading.Frequency > 0 ? Format(1000 / reading.Frequency) + " ms" : null;
+                header.Period = reading.Period > 0 ? Format(reading.Period / 1000000) + " ms" : null;
+                header.DutyCycle = reading.Frequency > 0 ? Format(reading.DutyCycle) + " %" : null;
 
                 if (isValid && item.MeasurementSource.MeasurementType == ChannelMeasurementType.MEASUREMENT_TYPE_CONTINUITY)
                     isContinuityOn = true;

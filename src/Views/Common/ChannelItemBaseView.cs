@@ -67,7 +67,7 @@ namespace UILayer.Views.Common
         public MeasurementSource MeasurementSource
         {
             get { return _measurementSource; }
-            set { SetProperty(ref _measurementSource, value, AfterMeasurementSourceChanged, BeforeMeasurementSourceChanged); }
+            set { SetProperty(ref _measurementSource, value, OnMeasurementSourceChanged, BeforeMeasurementSourceChanged); }
         }
 
         public ChannelScaleModel ScaleSource
@@ -180,6 +180,16 @@ namespace UILayer.Views.Common
         {
             IsExpanderVisible = isChannelEnabled;
             AfterChannelEnableStateChanged(isChannelEnabled);
+        }
+
+        /// <summary>
+        /// A cleared source list writes a null selection back: the item then has no source, and
+        /// the derived item is told only of a chosen one.
+        /// </summary>
+        private void OnMeasurementSourceChanged(MeasurementSource measurementSource)
+        {
+            if (measurementSource != null)
+                AfterMeasurementSourceChanged(measurementSource);
         }
 
         private static void ShowCurrent(ComboBox comboBox, object current)
