@@ -59,6 +59,8 @@ namespace UILayer
             ShowProgress(splashScreenViewModel, 100);
 
             MainWindow mainWindow = new MainWindow { DataContext = mainWindowViewModel };
+            // The splash, the first window, took MainWindow; the main window takes it before the splash closes.
+            application.MainWindow = mainWindow;
             mainWindow.Loaded += (sender, e) =>
             {
                 splashScreen.Close();
