@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UILayer.Models.Common;
+using UILayer.Models.Configuration;
 using Xunit;
 
 namespace UILayer.Tests
@@ -34,6 +35,18 @@ namespace UILayer.Tests
             Assert.Equal(5, sample.Value);
             Assert.Equal(new[] { "Value" }, raised);
             Assert.Equal(new[] { 5 }, sample.After);
+        }
+
+        [Fact]
+        public void TogglingADlcChannelNotifiesItsBindings()
+        {
+            var channel = new DLCChannelConfigModel();
+            var raised = new List<string>();
+            channel.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+
+            channel.IsChannelOn = true;
+
+            Assert.Equal(new[] { "IsChannelOn" }, raised);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace UILayer.Models.Configuration
         {
             // A new model starts with the channel off, because an unset bool field is false.
             get { return _IsChannelOn; }
-            set { _IsChannelOn = value; }
+            set { SetProperty(ref _IsChannelOn, value); }
         }
 
         /// <summary>

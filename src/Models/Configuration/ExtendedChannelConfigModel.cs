@@ -20,7 +20,7 @@ namespace UILayer.Models.Configuration
         public bool IsChannelOn
         {
             get { return _IsChannelOn; }
-            set { _IsChannelOn = value; }
+            set { SetProperty(ref _IsChannelOn, value); }
         }
 
         /// <summary>

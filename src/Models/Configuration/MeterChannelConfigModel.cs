@@ -250,7 +250,7 @@ namespace UILayer.Models.Configuration
             get { return _DisplayOffset; }
             // The offset is a double with no range check, so negative and fractional offsets are
             // kept as given.
-            set { _DisplayOffset = value; }
+            set { SetProperty(ref _DisplayOffset, value); }
         }
     }
 }

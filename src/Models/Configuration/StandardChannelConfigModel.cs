@@ -21,7 +21,7 @@ namespace UILayer.Models.Configuration
         public bool IsChannelOn
         {
             get { return _IsChannelOn; }
-            set { _IsChannelOn = value; }
+            set { SetProperty(ref _IsChannelOn, value); }
         }
 
         /// <summary>
