@@ -24,7 +24,7 @@ namespace UILayer.RecordAndPlayback.Common
        /// <summary>
        /// Holds the block ids the callback reports as loaded for this session. It is cleared before
        /// each reposition, so it only describes the latest positioning. The callback adds to it and
-       /// the worker task reads it.
+       /// the worker task reads it, each under a lock on the list.
        /// </summary>
        private List<ulong> ListofLoadedBlocks;
         /// <summary>
@@ -83,7 +83,10 @@ namespace UILayer.RecordAndPlayback.Common
             // any waiter keeps polling. The response id is stored, not the requested one.
             if (uSessionId == sessionId && uResultCode == 0)
             {
-                ListofLoadedBlocks.Add(uResponseBlockId);
+                lock (ListofLoadedBlocks)
+                {
+                    ListofLoadedBlocks.Add(uResponseBlockId);
+                }
             }
         }
         /// <summary>
@@ -94,10 +97,10 @@ namespace UILayer.RecordAndPlayback.Common
             Task.Factory.StartNew(() =>
             {
 
-                // Example: first 10 with count 5 gives 10..14 inclusive. With count 0 and a
-                // nonzero first, no block is fetched, but SetSelectedItem still runs.
+                // Example: first 10 with count 5 gives 10..14 inclusive. With count 0, no block
+                // is fetched, but SetSelectedItem still runs.
                 ulong lastImageSequenceNo = firstImageSequenceNo + (uint)miniImagesCount - 1;
-                for (ulong i = firstImageSequenceNo; i <= lastImageSequenceNo; i++)
+                for (ulong i = firstImageSequenceNo; i < firstImageSequenceNo + miniImagesCount; i++)
                 {
                     // Checked before every block so that a newer load stops this one between
                     // fetches.
@@ -108,15 +111,18 @@ namespace UILayer.RecordAndPlayback.Common
                     // A block that is not yet reported triggers a single reposition. The code then
                     // waits until the last block of the range is reported, so later iterations
                     // skip this branch for blocks that have already arrived.
-                    if (!ListofLoadedBlocks.Contains(i))
+                    if (!IsBlockLoaded(i))
                     {
                         // The list is cleared first so that reports left over from an earlier
                         // positioning cannot end the wait early.
-                        ListofLoadedBlocks.Clear();
+                        lock (ListofLoadedBlocks)
+                        {
+                            ListofLoadedBlocks.Clear();
+                        }
                         PlaybackController.Instance.PositionToBlockId(sessionId, i);
                         // Polls every 100 ms with no timeout. The only other exit is cancellation
                         // through firstMiniImageDataBlockSeqNo.
-                        while (!ListofLoadedBlocks.Contains(lastImageSequenceNo))
+                        while (!IsBlockLoaded(lastImageSequenceNo))
                         {
                             if (firstMiniImageDataBlockSeqNo != firstImageSequenceNo)
                                 return;
@@ -135,6 +141,17 @@ namespace UILayer.RecordAndPlayback.Common
                 }
             });
 
+        }
+
+        /// <summary>
+        /// Whether the callback has reported the block as loaded since the last reposition.
+        /// </summary>
+        private bool IsBlockLoaded(ulong blockId)
+        {
+            lock (ListofLoadedBlocks)
+            {
+                return ListofLoadedBlocks.Contains(blockId);
+            }
         }
 
         /// <summary>
@@ -220,10 +237,8 @@ namespace UILayer.RecordAndPlayback.Common
                 out uResponseSampleCountPerChannel, out pDemodChFilteredOutBitmask, out pResponseSamplesEF);
 
             List<LiveScopeData> miniImages = new List<LiveScopeData>();
-            // The response timestamp is converted from microseconds to seconds. For example,
-            // 2,500,000 becomes 2.5. A float keeps only about 7 significant digits, so long
-            // sessions lose sub-second detail.
-            float uSamplingPeriod = (float)(uResponseTimestampMicroseconds / 1000000.0);
+            // Every trace of the block takes the sampling period that the library returns for it.
+            float uSamplingPeriod = fResponseSamplingPeriod;
             // This is one zero-filled X array sized to the response sample count, shared by every
             // channel of the block. Writing through one trace's fXValues changes them all.
             float[] dataSequence = new float[uResponseSampleCount];
@@ -394,7 +409,7 @@ namespace UILayer.RecordAndPlayback.Common
             }
 
             List<LiveScopeData> liveScopeDataObj = new List<LiveScopeData>();
-            float uSamplingPeriod = (float)(uResponseTimestampMicroseconds / 1000000.0);
+            float uSamplingPeriod = fResponseSamplingPeriod;
             float[] dataSequence = new float[uResponseSampleCount];
             if (pfResponseSamplesCH1 != null)
             {
@@ -630,7 +645,7 @@ namespace UILayer.RecordAndPlayback.Common
                     out uResponseSampleCountPerChannelZoomed, out pDemodChFilteredOutBitmaskZoomed, out pResponseSamplesEFZoomed);
 
                 List<LiveScopeData> miniImages = new List<LiveScopeData>();
-                float uSamplingPeriodZoomed = (float)(uResponseTimestampMicrosecondsZoomed / 1000000.0);
+                float uSamplingPeriodZoomed = fResponseSamplingPeriodZoomed;
                 float[] dataSequenceZoomed = new float[uResponseSampleCountZoomed];
                 if (pfResponseSamplesCH1Zoomed != null)
                 {
