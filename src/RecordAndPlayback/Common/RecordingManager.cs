@@ -63,11 +63,6 @@ namespace UILayer.RecordAndPlayback.Common
         public event Action<uint, uint, ulong, string> RecordingUpdate;
 
         /// <summary>
-        /// Raised with the new state and the owner whenever a recording changes state.
-        /// </summary>
-        public event Action<RecordingState, uint> OnRecordingStateChanged;
-
-        /// <summary>
         /// Raised when a tool's record settings are set: owner, record type, start, length,
         /// precision.
         /// </summary>
@@ -212,10 +207,6 @@ namespace UILayer.RecordAndPlayback.Common
         private void ChangeState(RecordingState state, uint ownerId)
         {
             _recordingState = state;
-
-            Action<RecordingState, uint> handler = OnRecordingStateChanged;
-            if (handler != null)
-                handler(state, ownerId);
 
             App.Instance.MessengerInstance.Send(new RecordingStateChangeEventArgs { RecordingState = state, ToolType = (ToolType)ownerId }, RecordingToken);
         }

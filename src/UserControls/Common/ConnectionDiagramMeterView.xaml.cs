@@ -26,9 +26,9 @@ namespace UILayer.UserControls.Common
         public ConnectionDiagramMeterView()
         {
             InitializeComponent();
-            // Listens to state changes directly and to the messenger, so the label is set when the
-            // UI becomes ready and again when predefined mode is left.
-            AppCore.StateManager.StateChanged += StateManager_StateChanged;
+            // Listens to state changes through the weak state event manager and to the messenger,
+            // so the label is set when the UI becomes ready and again when predefined mode is left.
+            StateEventManager.AddListener(AppCore.StateManager, this);
             LanguageEventManager.AddListener(UserPreferencesViewModel.GetSingleInstance(), this);
             
             App.Instance.MessengerInstance.Register<ExitPredefinedModeArgs>(this, OnExitPredefinedMode);
@@ -93,13 +93,20 @@ namespace UILayer.UserControls.Common
         #region creation/init
 
         /// <summary>
-        /// A language change reloads the label; events from any other manager return false.
+        /// A language change reloads the label and a state change goes to StateManager_StateChanged;
+        /// events from any other manager return false.
         /// </summary>
         public bool ReceiveWeakEvent(Type managerType, object sender, EventArgs e)
         {
             if (managerType == typeof(LanguageEventManager))
             {
                 LoadStrings();
+                return(true);
+            }
+
+            if (managerType == typeof(StateEventManager))
+            {
+                StateManager_StateChanged(sender, (StateChangedEventArgs)e);
                 return(true);
             }
 

@@ -104,7 +104,7 @@ namespace UILayer.UserControls.ConfigItem
                 // Only the seconds part is replaced and TimeSpan normalizes overflow, so 75 here
                 // with 1 minute set gives 2 min 15 s, and this getter then reads back 15.
                 TimeSpan newValue = new TimeSpan(RecordingLengthDay, RecordingLengthHour, RecordingLengthMin, value);
-                if ((BeforeRecordingLengthChanged(newValue) == DurationErrorType.NONE) &&
+                if ((BeforeRecordingLengthChanged(newValue) != DurationErrorType.NONE) ||
                     !BeforeRecordSettingChanged(null, null))
                 {
                     return;
@@ -118,7 +118,7 @@ namespace UILayer.UserControls.ConfigItem
             set
             {
                 TimeSpan newValue = new TimeSpan(RecordingLengthDay, RecordingLengthHour, value, RecordingLengthSec);
-                if ((BeforeRecordingLengthChanged(newValue) == DurationErrorType.NONE) &&
+                if ((BeforeRecordingLengthChanged(newValue) != DurationErrorType.NONE) ||
                     !BeforeRecordSettingChanged(null, null))
                 {
                     return;
@@ -132,7 +132,7 @@ namespace UILayer.UserControls.ConfigItem
             set
             {
                 TimeSpan newValue = new TimeSpan(RecordingLengthDay, value, RecordingLengthMin, RecordingLengthSec);
-                if ((BeforeRecordingLengthChanged(newValue) == DurationErrorType.NONE) &&
+                if ((BeforeRecordingLengthChanged(newValue) != DurationErrorType.NONE) ||
                     !BeforeRecordSettingChanged(null, null))
                 {
                     return;
@@ -147,7 +147,7 @@ namespace UILayer.UserControls.ConfigItem
             set
             {
                 TimeSpan newValue = new TimeSpan(value, RecordingLengthHour, RecordingLengthMin, RecordingLengthSec);
-                if ((BeforeRecordingLengthChanged(newValue) == DurationErrorType.NONE) &&
+                if ((BeforeRecordingLengthChanged(newValue) != DurationErrorType.NONE) ||
                     !BeforeRecordSettingChanged(null, null))
                 {
                     return;
@@ -335,7 +335,6 @@ namespace UILayer.UserControls.ConfigItem
             {
                 RecordSetting recordSettings = RecordingManager.Instance.GetRecordSettings((uint)_ownerToolId);
                 _bLoadingSettings = true;
-                RecordingFrom = recordSettings.RecordingFrom;
                 // The stored length is total seconds, and the seconds setter normalizes it into
                 // days, hours and minutes.
                 RecordingLengthSec = (int)recordSettings.RecordingLength;
@@ -346,6 +345,8 @@ namespace UILayer.UserControls.ConfigItem
                 // The final span is set straight from the stored seconds, skipping the per-field
                 // duration checks.
                 SetRecordingTimeSpan(TimeSpan.FromSeconds(recordSettings.RecordingLength));
+                // The start is checked against the reloaded duration, so it is set after it.
+                RecordingFrom = recordSettings.RecordingFrom;
                 _bLoadingSettings = false;
 
             }

@@ -9,6 +9,7 @@ using UILayer.Annotations;
 using UILayer.Commands;
 using UILayer.Data;
 using UILayer.Enums;
+using UILayer.Event_Args;
 using UILayer.Helpers;
 using UILayer.Models.Common;
 using UILayer.Models.Configuration;
@@ -73,7 +74,7 @@ namespace UILayer.UserControls.DigitalMultimeter
 			LoadMeasurementSources(ProbeColorCode.PRB_NONE);
 
 			InitializeComponent();
-            RecordingManager.Instance.OnRecordingStateChanged += OnRecordingStateChanged;
+            RecordingManager.Instance.RegisterRecordingChange<RecordingStateChangeEventArgs>(this, args => OnRecordingStateChanged(args.RecordingState, (uint)args.ToolType));
 		}
 
 		void OnRecordingStateChanged(RecordingState recordingState, uint ownerId)

@@ -11,6 +11,8 @@ namespace UILayer.UserControls.TabWizard
 		public Diagram()
 		{
 			InitializeComponent();
+			// Each diagram gets its own list, so steps added to one are not shared with the others.
+			SetValue(InstructionListProperty, new List<string>());
 		}
         
         // Using a DependencyProperty as the backing store for Title.  This enables animation, styling, binding, etc...

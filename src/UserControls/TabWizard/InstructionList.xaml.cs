@@ -11,6 +11,8 @@ namespace UILayer.UserControls.TabWizard
 		public InstructionList()
 		{
 			InitializeComponent();
+			// Each control gets its own list, so items added to one are not shared with the others.
+			SetValue(DescriptionItemsProperty, new List<string>());
 		}
 
         
