@@ -242,12 +242,25 @@ namespace UILayer.ViewModels
             }
         }
 
+        /// <summary>
+        /// A live tab stops following the recording manager when it is closed.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && IsLiveMode)
+            {
+                RecordingManager.Instance.UnregisterRecordingChange(this);
+                RecordingManager.Instance.RecordSettingsChanged -= ReceiveRecordSettingsChanged;
+            }
+            base.Dispose(disposing);
+        }
+
         private void ReceiveRecordSettingsChanged(uint ownerId, uint recordType, double recordStart, double recordLength, uint precision)
         {
             // Start is enabled only for a positive length no larger than 259200, with the start
             // offset no further from zero than the length. For example, start -10 with length 30
             // is enabled, while start 40 with length 30 or length 0 is not.
-            if (ownerId == 2)
+            if (ownerId == (uint)ToolType)
                 _viewToolBar.IsStartRecordingEnabled = recordLength > 0 && Math.Abs(recordStart) <= recordLength && recordLength <= 259200.0;
         }
     }

@@ -36,5 +36,18 @@ namespace UILayer.Tests
             Assert.Equal(AnglePerFrame.ANGLE_PER_FRAME_720, division.SelectedXAxisScale.AnglePerFrame);
             Assert.Equal("720°", division.XAxisScaleMode);
         }
+
+        [Fact]
+        public void AScaleMissingFromTheListLeavesNoSelection()
+        {
+            var division = new PlaybackDivisionViewModel("token", 1, new ScopeConfiguration
+            {
+                DomainMode = (uint)DomainMode.TIME_DOMAIN,
+                UserNanosecondsPerDivision = 12345
+            });
+
+            Assert.Null(division.SelectedXAxisScale);
+            Assert.Null(division.XAxisScaleMode);
+        }
     }
 }

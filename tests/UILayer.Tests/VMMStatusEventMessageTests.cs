@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using UILayer.ViewModels.Common;
@@ -30,25 +31,44 @@ namespace UILayer.Tests
 
             Assert.Same(awaited, await wait);
             Assert.False(waiter.IsBusy);
+
+            Task<VMMStatusEventMessage> again = waiter.InvokeAsync(null, StatusEventType.STATUS_EVENT_VMM_METER_START, StatusEventValueType.STATUS_VALUE_SUCCESS);
+            await Task.Delay(200);
+            VMMStatusEventMessage awaitedAgain = Send(StatusEventType.STATUS_EVENT_VMM_METER_START, StatusEventValueType.STATUS_VALUE_SUCCESS);
+
+            Assert.Same(awaitedAgain, await again);
         }
 
         [Fact]
-        public void Wait_TakesOnlyTheAwaitedResultCode()
+        public async Task Wait_TakesOnlyTheAwaitedResultCode()
         {
-            var wrongResultWaiter = new VMMStatusEventMessage { WaitForEventId = StatusEventType.STATUS_EVENT_VMM_MX_START, WaitForResultCode = StatusEventValueType.STATUS_VALUE_SUCCESS };
-            var anyResultWaiter = new VMMStatusEventMessage { WaitForEventId = StatusEventType.STATUS_EVENT_VMM_MX_START };
-            wrongResultWaiter.WaitForMessageSync();
-            anyResultWaiter.WaitForMessageSync();
+            var wrongResultWaiter = new VMMStatusEventMessage();
+            var anyResultWaiter = new VMMStatusEventMessage();
+            Task<VMMStatusEventMessage> wrongResultWait = wrongResultWaiter.InvokeAsync(null, StatusEventType.STATUS_EVENT_VMM_MX_START, StatusEventValueType.STATUS_VALUE_SUCCESS);
+            Task<VMMStatusEventMessage> anyResultWait = anyResultWaiter.InvokeAsync(null, StatusEventType.STATUS_EVENT_VMM_MX_START);
+            await Task.Delay(200);
 
             Send(StatusEventType.STATUS_EVENT_VMM_MX_START, StatusEventValueType.STATUS_VALUE_FAILED);
 
+            Assert.Equal(StatusEventValueType.STATUS_VALUE_FAILED, (await anyResultWait).ResultCode);
             Assert.False(wrongResultWaiter.EventReceived);
-            Assert.True(anyResultWaiter.EventReceived);
-            Assert.Equal(StatusEventValueType.STATUS_VALUE_FAILED, anyResultWaiter.IncomingEventMessage.ResultCode);
 
             wrongResultWaiter.BeginWaitTime = DateTime.Now;
-            Send(StatusEventType.STATUS_EVENT_VMM_MX_START, StatusEventValueType.STATUS_VALUE_SUCCESS);
-            Assert.True(wrongResultWaiter.EventReceived);
+            VMMStatusEventMessage success = Send(StatusEventType.STATUS_EVENT_VMM_MX_START, StatusEventValueType.STATUS_VALUE_SUCCESS);
+            Assert.Same(success, await wrongResultWait);
+        }
+
+        [Fact]
+        public void WaitForMessageSync_ReturnsWithTheReplyThatFollowsTheAction()
+        {
+            Send(StatusEventType.STATUS_EVENT_VMM_MX_STOP, StatusEventValueType.STATUS_VALUE_SUCCESS);
+            var waiter = new VMMStatusEventMessage { WaitForEventId = StatusEventType.STATUS_EVENT_VMM_MX_STOP };
+            var reply = new VMMStatusEventMessage { EventId = StatusEventType.STATUS_EVENT_VMM_MX_STOP, ResultCode = StatusEventValueType.STATUS_VALUE_FAILED };
+
+            waiter.WaitForMessageSync(() => Task.Run(async () => { await Task.Delay(200); reply.Send(); }));
+
+            Assert.True(waiter.EventReceived);
+            Assert.Same(reply, waiter.IncomingEventMessage);
         }
 
         [Fact]
@@ -58,17 +78,9 @@ namespace UILayer.Tests
             var held = (IList)typeof(VMMStatusEventMessage).GetField("_incomingMessages", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             held.Clear();
             App.Instance.MessengerInstance.Send(new VMMStatusEventMessage { EventId = StatusEventType.STATUS_EVENT_VMM_MX_STOP, TimeStamp = DateTime.Now.AddSeconds(-31) });
-            Send(StatusEventType.STATUS_EVENT_VMM_CHANNEL_RESUME, StatusEventValueType.STATUS_VALUE_SUCCESS);
-            var staleWaiter = new VMMStatusEventMessage { WaitForEventId = StatusEventType.STATUS_EVENT_VMM_MX_STOP };
-            var recentWaiter = new VMMStatusEventMessage { WaitForEventId = StatusEventType.STATUS_EVENT_VMM_CHANNEL_RESUME };
-            staleWaiter.WaitForMessageSync();
-            recentWaiter.WaitForMessageSync();
+            VMMStatusEventMessage recent = Send(StatusEventType.STATUS_EVENT_VMM_CHANNEL_RESUME, StatusEventValueType.STATUS_VALUE_SUCCESS);
 
-            Send(StatusEventType.STATUS_EVENT_VMM_CHANNEL_SUSPEND, StatusEventValueType.STATUS_VALUE_SUCCESS);
-
-            Assert.False(staleWaiter.EventReceived);
-            Assert.True(recentWaiter.EventReceived);
-            Send(StatusEventType.STATUS_EVENT_VMM_MX_STOP, StatusEventValueType.STATUS_VALUE_SUCCESS);
+            Assert.Equal(new[] { recent }, held.Cast<VMMStatusEventMessage>());
         }
 
         [Fact]

@@ -59,8 +59,9 @@ namespace UILayer.ViewModels.Common
             // the selection stays null.
             SelectedTriggerPeriod = TriggerPeriodicitySource.FirstOrDefault(x => (uint)x.TriggerPeriodicity == parameters.TriggerPeriodicity);
             IsFrameModePlayback = true;
-            // Runs after the scale is selected, so the label always shows the preselected scale.
-            XAxisScaleMode= SelectedXAxisScale.DisplayText;
+            // Runs after the scale is selected, so the label shows the preselected scale, and
+            // nothing when no scale matched.
+            XAxisScaleMode= SelectedXAxisScale?.DisplayText;
         }
         #endregion
 

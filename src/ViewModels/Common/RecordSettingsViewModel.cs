@@ -211,9 +211,6 @@ namespace UILayer.ViewModels.Common
             PrecisionTypes = RecordSettingProperties.GetRecordPrecisions();
             if (settings != null)
             {
-                _selectedRecordingType = RecordingTypes.FirstOrDefault(x => x.Option == RecordingOption.General);
-                _selectedRecordingType.Value = (int)settings.RecordingType;
-
                 if (settings.RecordingType == RecordingType.CONTINUOUS)
                 {
                     _selectedRecordingType = RecordingTypes.FirstOrDefault(x => x.Option == RecordingOption.Continuous);

@@ -97,7 +97,7 @@ namespace UILayer.ViewModels.Common
                 // The extension is appended only when missing, so "run1" becomes "run1." plus the
                 // extension under DirectoryPath. OnSave repeats this rule, and both places must
                 // stay in step.
-                if (!this.FileName.EndsWith(_extn, StringComparison.CurrentCultureIgnoreCase))
+                if (!this.FileName.EndsWith(sExt, StringComparison.CurrentCultureIgnoreCase))
                 {
 
                     fileName = this.FileName + sExt;
@@ -235,7 +235,7 @@ namespace UILayer.ViewModels.Common
             {
                string sExt = '.' + _extn;
                string fileName = this.FileName;
-               if (!this.FileName.EndsWith(_extn, StringComparison.CurrentCultureIgnoreCase))
+               if (!this.FileName.EndsWith(sExt, StringComparison.CurrentCultureIgnoreCase))
                {
                 
                    fileName = this.FileName + sExt;
@@ -262,12 +262,14 @@ namespace UILayer.ViewModels.Common
 
         private void OnBrowse(object obj)
         {
-            FolderBrowserDialog folderDialog = new FolderBrowserDialog();
-            folderDialog.SelectedPath = _defaultDirectoryPath;
-
-            if (folderDialog.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
-                _defaultDirectoryPath = DirectoryPath = folderDialog.SelectedPath;
+                folderDialog.SelectedPath = _defaultDirectoryPath;
+
+                if (folderDialog.ShowDialog() == DialogResult.OK)
+                {
+                    _defaultDirectoryPath = DirectoryPath = folderDialog.SelectedPath;
+                }
             }
         }
 

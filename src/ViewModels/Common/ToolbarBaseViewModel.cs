@@ -628,14 +628,16 @@ namespace UILayer.ViewModels.Common
             }
         }
         private object _lock = new object();
-        public async void WaitForMessageSync(Action action = null)
+        public void WaitForMessageSync(Action action = null)
         {
-            // Resets the flag before the action runs, so a match left over from an earlier wait is
-            // not taken as this one.
+            // Resets the flag and stamps the start before the action runs, so neither a match left
+            // over from an earlier wait nor an older buffered message is taken as this one. Returns
+            // when the wait ends; it runs on a pool thread, so it never needs the caller's thread.
             EventReceived = false;
+            BeginWaitTime = DateTime.Now;
             if (action != null)
                 action();
-            await WaitForMessage();
+            Task.Run(() => WaitForMessage()).Wait();
         }
 
         private async Task<VMMStatusEventMessage> WaitForMessage()
@@ -693,7 +695,8 @@ namespace UILayer.ViewModels.Common
         public async Task<VMMStatusEventMessage> WaitForMessageAsync2(Action action = null)
         {
             // Set before running the action, so replies caused by the action are newer than this
-            // time and pass the filter above.
+            // time and pass the filter above, and a match of an earlier wait is not taken again.
+            EventReceived = false;
             BeginWaitTime = DateTime.Now;
             if (action != null)
                 action();
@@ -713,8 +716,9 @@ namespace UILayer.ViewModels.Common
         {
             bool eventReceived = false;
             VMMStatusEventMessage incomingEventMessage = null;
-            // A null eventType or eventValueType acts as a wildcard here. On the first match,
-            // every messenger registration of this instance is removed.
+            // A null eventType or eventValueType acts as a wildcard here. On the first match, or
+            // when the wait ends without one, every messenger registration of this instance is
+            // removed.
             App.Instance.MessengerInstance.Register<VMMStatusEventMessage>(this, message =>
             {
                 if (eventType == null
@@ -737,6 +741,8 @@ namespace UILayer.ViewModels.Common
                     break;
                 System.Threading.Thread.Sleep(100);
             }
+            if (!eventReceived)
+                App.Instance.MessengerInstance.Unregister(this);
             return incomingEventMessage;
         }
 
@@ -779,7 +785,7 @@ namespace UILayer.ViewModels.Common
             get { return _isBusy; }
             set
             {
-                SetProperty(ref _isBusy, value);
+                SetProperty(ref _isBusy, value, busy => RaisePropertyChanged("IsNotBusy"));
             }
         }
 
