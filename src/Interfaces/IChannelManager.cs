@@ -15,9 +15,9 @@ namespace UILayer.Interfaces
         /// </summary>
         /// <param name="channelId">The channel to attempt.</param>
         /// <param name="owner">The feature wishing to claim the channel.</param>
-        /// <param name="ProbeType">An optional parameter used to notify what probe is connected to the specific channel.</param>
+        /// <param name="probeId">An optional parameter used to notify what probe is connected to the specific channel.</param>
         /// <returns>A boolean value indicating if the claim was successful.</returns>
-        bool SetChannelForUse(int channelId, ChannelOwner owner, ProbeColorCode ProbeType = ProbeColorCode.PRB_NONE);
+        bool SetChannelForUse(int channelId, ChannelOwner owner, ProbeColorCode probeId = ProbeColorCode.PRB_NONE);
         /// <summary>
         /// The method relinquishes control and makes the specified channel available to other UI Tools.
         /// Once SetChannelFree is invoked, it is necessary to initialize the channel to use it going forward.

@@ -46,7 +46,7 @@ namespace UILayer.VMM.Common
         /// Claims a free channel, or one the owner already holds; a channel held by another tool
         /// is refused.
         /// </summary>
-        public bool SetChannelForUse(int channelId, ChannelOwner owner, ProbeColorCode ProbeType = ProbeColorCode.PRB_NONE)
+        public bool SetChannelForUse(int channelId, ChannelOwner owner, ProbeColorCode probeId = ProbeColorCode.PRB_NONE)
         {
             ChannelState state = GetChannelStateById(channelId);
             lock (_lock)
@@ -56,8 +56,8 @@ namespace UILayer.VMM.Common
 
                 state.IsChannelFree = false;
                 state.CurrentOwnerId = (uint)owner;
-                if (ProbeType != ProbeColorCode.PRB_NONE)
-                    state.ProbeId = ProbeType;
+                if (probeId != ProbeColorCode.PRB_NONE)
+                    state.ProbeId = probeId;
             }
             RaiseChannelStateChanged(state);
             return true;

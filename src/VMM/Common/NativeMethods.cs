@@ -83,7 +83,7 @@ namespace UILayer.VMM.Common
         /// This is used by automated tests to retain setup by keeping persistence off
         /// </summary>
         [DllImport("MeasurementLib.dll", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void VMMController_SetPersistAtShutdown(uint u);
+        internal static extern void VMMController_SetPersistAtShutdown(uint uPersistAtShutdown);
         #endregion BasicBoardOperations
 
         #region ConnectionManagement
@@ -824,9 +824,9 @@ namespace UILayer.VMM.Common
         /// <summary>
         /// This method is used to get the save enabled flag for the reference waveforms.
         /// </summary>
-        /// <param name="u">Boolean flag: True if saving reference waveforms is enabled else false</param>
+        /// <param name="uSaveEnabled">Boolean flag: True if saving reference waveforms is enabled else false</param>
         [DllImport("MeasurementLib.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void VMMController_Scope_ReferenceWaveforms_GetSaveEnabled(out uint u);
+        internal static extern void VMMController_Scope_ReferenceWaveforms_GetSaveEnabled(out uint uSaveEnabled);
 
         /// <summary>
         /// This method is used to get a list of failure-mode-ids from the reference waveform file.
@@ -2463,11 +2463,11 @@ namespace UILayer.VMM.Common
         /// This method is used to get the current test description.
         /// </summary>
         /// <param name="sFilePath">File path of the test</param>
-        /// <param name="testId">The description of the test</param>
+        /// <param name="testDescription">The description of the test</param>
         [DllImport("MeasurementLib.dll", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.Cdecl)]
         internal static extern void VMMController_ExternalConfiguration_GetTestDescription(
             [In][MarshalAs(UnmanagedType.BStr)] string sFilePath,
-            [MarshalAs(UnmanagedType.BStr)] out string testId);
+            [MarshalAs(UnmanagedType.BStr)] out string testDescription);
         #endregion VMM_Controler
 
         #region Signal Generator

@@ -217,10 +217,10 @@ namespace UILayer.VMM.NVH
                                        // uMaxComponents per source. For example, with 5 per
                                        // source, component 1 of source 2 is at 2 * 5 + 1 = 11;
                                        // slots past a source's own count are skipped.
-                                       uint packedIndex1 =packedIndex + j;
-                                       stResult.frequencySources[i].components[j].fOrderValue = pfPCDOrderValues[packedIndex1];
-                                       stResult.frequencySources[i].components[j].dFreqHz = pPCDFreq[packedIndex1];
-                                       stResult.frequencySources[i].components[j].dAmplDbg = pPCDAmplDBG[packedIndex1];
+                                       uint componentIndex =packedIndex + j;
+                                       stResult.frequencySources[i].components[j].fOrderValue = pfPCDOrderValues[componentIndex];
+                                       stResult.frequencySources[i].components[j].dFreqHz = pPCDFreq[componentIndex];
+                                       stResult.frequencySources[i].components[j].dAmplDbg = pPCDAmplDBG[componentIndex];
                                     }
                                 }
                                 //Packed index into source component arrays
