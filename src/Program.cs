@@ -81,9 +81,9 @@ namespace UILayer
         /// <summary>
         /// Moves the splash screen on, and lets it draw before the next step of the start runs.
         /// </summary>
-        private static void ShowProgress(SplashScreenViewModel splashScreen, double value)
+        private static void ShowProgress(SplashScreenViewModel splashScreenViewModel, double value)
         {
-            splashScreen.Value = value;
+            splashScreenViewModel.Value = value;
             DispatcherFrame frame = new DispatcherFrame();
             Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => frame.Continue = false));
             Dispatcher.PushFrame(frame);

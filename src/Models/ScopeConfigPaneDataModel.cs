@@ -36,17 +36,17 @@ namespace UILayer.Models
             }
 
             List<XSampleRate> scales = new List<XSampleRate>();
-            ulong decade = 1;
+            ulong unitNanoseconds = 1;
             for (int unit = 0; unit < TimeUnits.Length; unit++)
             {
                 for (ulong value = 1; value < 1000 && (unit < TimeUnits.Length - 1 || value <= 100); value *= 10)
                 {
                     foreach (ulong step in new ulong[] { 1, 2, 5 })
                     {
-                        scales.Add(new XSampleRate { NanoSeconds = step * value * decade, DisplayText = step * value + " " + TimeUnits[unit] + "/div" });
+                        scales.Add(new XSampleRate { NanoSeconds = step * value * unitNanoseconds, DisplayText = step * value + " " + TimeUnits[unit] + "/div" });
                     }
                 }
-                decade *= 1000;
+                unitNanoseconds *= 1000;
             }
             return scales;
         }

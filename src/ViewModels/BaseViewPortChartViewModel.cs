@@ -62,7 +62,7 @@ namespace UILayer.ViewModels
         /// </summary>
         protected void CreateToolbarBinding(string path, [NotNull] DependencyProperty dp, BindingMode mode = BindingMode.TwoWay, UpdateSourceTrigger updateSourceTrigger = UpdateSourceTrigger.PropertyChanged)
         {
-            Binding updateLinkActiveBinding = new Binding
+            Binding toolbarBinding = new Binding
             {
                 Source = this,
                 Path = new PropertyPath(path),
@@ -70,7 +70,7 @@ namespace UILayer.ViewModels
                 UpdateSourceTrigger = updateSourceTrigger
             };
 
-            BindingOperations.SetBinding(ViewToolBar, dp, updateLinkActiveBinding);
+            BindingOperations.SetBinding(ViewToolBar, dp, toolbarBinding);
         }
 
         [NotNull]

@@ -163,9 +163,6 @@ namespace UILayer.RecordAndPlayback.Common
         /// <param name="desiredSamples"></param>
         private void GetDataBlockForMiniImages(uint channelBitMask, ulong blockId, ulong firstimageIndex, uint desiredSamples)
         {
-            uint currentSessionId = sessionId;
-            uint uChannelMask = channelBitMask;
-            uint index = desiredSamples;
             uint uRequestedStartSampleIndex = 0;
             uint uRequestedEndSampleIndex = desiredSamples;
             ulong uResponseBlockId, uResponseTriggerSampleOffset;
@@ -215,8 +212,8 @@ namespace UILayer.RecordAndPlayback.Common
 
             uint[] pDemodChFilteredOutBitmask = null;
             double[] pResponseSamplesEF = null;
-            VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(uChannelMask, currentSessionId, blockId,
-                out uResponseBlockId, index, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
+            VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(channelBitMask, sessionId, blockId,
+                out uResponseBlockId, desiredSamples, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
                 out uResponseStartSampleOffset, out uResponseTriggerSampleOffset, out ResponsePreTriggerSampleOffset,
                 out ResponseTriggerType, out fResponseSamplingPeriod, ref uResponseSampleCount, ref uSamplingFrequency,
                 ref uResponseTimestampMicroseconds, out uResponsePreSamplesAdded,
@@ -317,9 +314,7 @@ namespace UILayer.RecordAndPlayback.Common
         /// <param name="blockId"></param>
         public void GetDataBlockForPlaybackView(uint channelBitMask, ulong blockId)
         {
-            uint currentSessionId = sessionId;
-            uint uChannelMask = channelBitMask;
-            uint index = App.Instance.FrameModeSampleCount;
+            uint desiredSampleCount = App.Instance.FrameModeSampleCount;
             uint uRequestedStartSampleIndex = 0;
             uint uRequestedEndSampleIndex = App.Instance.FrameModeSampleCount;
             ulong uResponseBlockId, uResponseTriggerSampleOffset;
@@ -369,8 +364,8 @@ namespace UILayer.RecordAndPlayback.Common
 
             uint[] pDemodChFilteredOutBitmask = null;
             double[] pResponseSamplesEF = null;
-            VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(uChannelMask, currentSessionId, blockId,
-                out uResponseBlockId, index, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
+            VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(channelBitMask, sessionId, blockId,
+                out uResponseBlockId, desiredSampleCount, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
                 out uResponseStartSampleOffset, out uResponseTriggerSampleOffset, out ResponsePreTriggerSampleOffset,
                 out ResponseTriggerType, out fResponseSamplingPeriod, ref uResponseSampleCount, ref uSamplingFrequency,
                 ref uResponseTimestampMicroseconds, out uResponsePreSamplesAdded,
@@ -615,12 +610,12 @@ namespace UILayer.RecordAndPlayback.Common
                 // The out-of-range flag variables from the main fetch are overwritten by this
                 // call. The main traces are not affected, because their flags were already copied
                 // into each LiveScopeData.
-                index = App.Instance.FrameModeSampleCount;
+                desiredSampleCount = App.Instance.FrameModeSampleCount;
                 uRequestedStartSampleIndex = _zoomStartIndex;
                 uRequestedEndSampleIndex = _zoomEndIndex;
 
-                VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(uChannelMask, currentSessionId, blockId,
-                    out uResponseBlockIdZoomed, index, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
+                VMM.Common.NativeMethods.VMMPlaybackController_GetDataBlockById(channelBitMask, sessionId, blockId,
+                    out uResponseBlockIdZoomed, desiredSampleCount, uRequestedStartSampleIndex, uRequestedEndSampleIndex,
                     out uResponseStartSampleOffsetZoomed, out uResponseTriggerSampleOffsetZoomed, out ResponsePreTriggerSampleOffsetZoomed,
                     out ResponseTriggerTypeZoomed, out fResponseSamplingPeriodZoomed, ref uResponseSampleCountZoomed, ref uSamplingFrequencyZoomed,
                     ref uResponseTimestampMicrosecondsZoomed, out uResponsePreSamplesAddedZoomed,
@@ -644,12 +639,12 @@ namespace UILayer.RecordAndPlayback.Common
                     out responseChannelCh25Zoomed, out uOutOfRangeFlagsCh25, out pfResponseSamplesCh25Zoomed,
                     out uResponseSampleCountPerChannelZoomed, out pDemodChFilteredOutBitmaskZoomed, out pResponseSamplesEFZoomed);
 
-                List<LiveScopeData> miniImages = new List<LiveScopeData>();
+                List<LiveScopeData> zoomedTraces = new List<LiveScopeData>();
                 float uSamplingPeriodZoomed = fResponseSamplingPeriodZoomed;
                 float[] dataSequenceZoomed = new float[uResponseSampleCountZoomed];
                 if (pfResponseSamplesCH1Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = 1,
                         fXValues = dataSequenceZoomed,
@@ -662,7 +657,7 @@ namespace UILayer.RecordAndPlayback.Common
 
                 if (pfResponseSamplesCH2Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = 2,
                         fXValues = dataSequenceZoomed,
@@ -675,7 +670,7 @@ namespace UILayer.RecordAndPlayback.Common
 
                 if (pfResponseSamplesCH3Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = 3,
                         fXValues = dataSequenceZoomed,
@@ -687,7 +682,7 @@ namespace UILayer.RecordAndPlayback.Common
                 }
                 if (pfResponseSamplesCH4Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = 4,
                         fXValues = dataSequenceZoomed,
@@ -701,7 +696,7 @@ namespace UILayer.RecordAndPlayback.Common
                 // view's order.
                 if (pfResponseSamplesCh25Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = (int)(Math.Log(16777216, 2) + 1),
                         fXValues = dataSequenceZoomed,
@@ -713,7 +708,7 @@ namespace UILayer.RecordAndPlayback.Common
                 }
                 if (pfResponseSamplesCh9Zoomed != null)
                 {
-                    miniImages.Add(new LiveScopeData()
+                    zoomedTraces.Add(new LiveScopeData()
                     {
                         ChannelID = (int)(Math.Log(256, 2) + 1),
                         fXValues = dataSequenceZoomed,
@@ -725,7 +720,7 @@ namespace UILayer.RecordAndPlayback.Common
                 }
                 if (SendZoomData != null)
                 {
-                    SendZoomData(miniImages);
+                    SendZoomData(zoomedTraces);
                 }
 
             }
@@ -757,9 +752,9 @@ namespace UILayer.RecordAndPlayback.Common
         /// Passing true enables the zoomed fetch and false disables it. The stored range is kept
         /// either way.
         /// </summary>
-        internal void SetZoomOnOff(bool isZoomOff)
+        internal void SetZoomOnOff(bool isZoomOn)
         {
-            _isZoomApplied = isZoomOff;
+            _isZoomApplied = isZoomOn;
         }
 
         /// <summary>

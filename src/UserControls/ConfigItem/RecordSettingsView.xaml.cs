@@ -382,7 +382,7 @@ namespace UILayer.UserControls.ConfigItem
         /// <summary>
         /// The long overload serves RecordingFrom changes and reports that trigger.
         /// </summary>
-        private void SetNewRecordSettings(long a)
+        private void SetNewRecordSettings(long recordingFrom)
         {
             ValidateAndSetSettings();
             RaiseConfigChanged(RecordSettingsChangeEventTrigger.RecordingFrom);
@@ -391,7 +391,7 @@ namespace UILayer.UserControls.ConfigItem
         /// The object overload serves the duration fields and precision, refreshes the unit label,
         /// and always reports RecordingLength.
         /// </summary>
-        private void SetNewRecordSettings(object ob)
+        private void SetNewRecordSettings(object newValue)
         {
             UpdateRecordingUnitLabel(RecordSettingProperties.GetRecordUnitResourceKey(SelectedRecordingType));
 

@@ -194,9 +194,9 @@ namespace UILayer.UserControls.DigitalMultimeter
             SetStateOfZeroProbeButton();
         }
       
-        protected override bool BeforeMeasurementSourceChanged(MeasurementSource field, MeasurementSource value)
+        protected override bool BeforeMeasurementSourceChanged(MeasurementSource oldValue, MeasurementSource newValue)
         {
-            return ValidateMeasurementSourceChange == null || ValidateMeasurementSourceChange(this, value);
+            return ValidateMeasurementSourceChange == null || ValidateMeasurementSourceChange(this, newValue);
         }
 
 		protected override void AfterChannelColorChange(SolidColorBrush color)

@@ -148,8 +148,8 @@ namespace UILayer.ViewModels.Common
             IVehicleDataManager vehicleDataManager = VehicleDataManager.LiveVehicleDataManager;
             VIN = vehicleDataManager.VIN;
 
-            bool isVINEntryDisabled, isModelEntryDisabled;
-            if (ownerID == 4) //for this tool VIN and Model are cache, for any other tool just make the entry boxes enabled.
+            bool isVINEntryEnabled, isModelEntryEnabled;
+            if (ownerID == (uint)Enums.ToolType.eVIBRATION_ANALYZER) //for this tool VIN and Model are cache, for any other tool just make the entry boxes enabled.
             {
                 bool isValidVIN = false;
                 // A VIN ending in "-" counts as invalid and is cleared, so "ABC-" becomes empty.
@@ -165,23 +165,23 @@ namespace UILayer.ViewModels.Common
                
                 if (VIN.Length == 0) //Don't have a valid VIN
                 {
-                    isVINEntryDisabled = true;
+                    isVINEntryEnabled = true;
                 }
                 else
                 {
-                    isVINEntryDisabled = !isValidVIN;
+                    isVINEntryEnabled = !isValidVIN;
                 }
 
                 Model = vehicleDataManager.VehicleDescription;
-                isModelEntryDisabled = Model.Length == 0;
+                isModelEntryEnabled = Model.Length == 0;
             }
             else
             {
-                isVINEntryDisabled = isModelEntryDisabled = true; 
+                isVINEntryEnabled = isModelEntryEnabled = true; 
             }
 
-            IsVINEntryDisabled = !isVINEntryDisabled;
-            IsModelEntryDisabled = !isModelEntryDisabled;
+            IsVINEntryDisabled = !isVINEntryEnabled;
+            IsModelEntryDisabled = !isModelEntryEnabled;
         }
 
         /// <summary>

@@ -692,7 +692,7 @@ namespace UILayer.ViewModels.Common
             }
         }
 
-        public async Task<VMMStatusEventMessage> WaitForMessageAsync2(Action action = null)
+        public async Task<VMMStatusEventMessage> RunAndWaitForMessageAsync(Action action = null)
         {
             // Set before running the action, so replies caused by the action are newer than this
             // time and pass the filter above, and a match of an earlier wait is not taken again.
@@ -757,7 +757,7 @@ namespace UILayer.ViewModels.Common
             // messages on them.
             WaitForEventId = eventType;
             WaitForResultCode = eventValueType;
-            var message = await WaitForMessageAsync2(action);
+            var message = await RunAndWaitForMessageAsync(action);
             if (callback != null)
             {
                 callback(message);

@@ -266,34 +266,34 @@ namespace UILayer.ViewModels.Oscilloscope
             }
         }
 
-        private void RemoveCursor(dynamic dynamic)
+        private void RemoveCursor(dynamic channelData)
         {
             // If no cursor has this channel ID, nothing is removed and the list is not re-sorted.
-            if (CursorItemSource.Any(x=>x.CursorID == dynamic.ChannelID))
+            if (CursorItemSource.Any(x=>x.CursorID == channelData.ChannelID))
             {
                 // The item is left disabled as it leaves the list.
-                CursorItemSource.FirstOrDefault(x => x.CursorID == dynamic.ChannelID).IsCursorEnabled = false;
-                CursorItemSource.Remove(CursorItemSource.FirstOrDefault(x => x.CursorID == dynamic.ChannelID));
+                CursorItemSource.FirstOrDefault(x => x.CursorID == channelData.ChannelID).IsCursorEnabled = false;
+                CursorItemSource.Remove(CursorItemSource.FirstOrDefault(x => x.CursorID == channelData.ChannelID));
                 CursorItemSource.ChannelSort(x => x.CursorID);
             }
         }
 
-        private void AddCursor(dynamic dynamic)
+        private void AddCursor(dynamic channelData)
         {
             // When no scale is selected, a 1 mV scale is used, so the unit symbol is never taken
             // from a null scale.
-            dynamic Scale = dynamic.SelectedScale ?? new Scale() { DisplayText = "1", UnitType = Enums.MeasurementUnitType.mV };
+            dynamic Scale = channelData.SelectedScale ?? new Scale() { DisplayText = "1", UnitType = Enums.MeasurementUnitType.mV };
 
             ScopeCursorItemViewModel cursorItemViewModel = new ScopeCursorItemViewModel(_token)
             {
-                CursorID = dynamic.ChannelID,
-                YaxisAName = dynamic.ChannelID + " A",
-                YaxisBName = dynamic.ChannelID + " B",
+                CursorID = channelData.ChannelID,
+                YaxisAName = channelData.ChannelID + " A",
+                YaxisBName = channelData.ChannelID + " B",
                 YaxisAValue = 0,
                 YaxisBValue = 0,
                 UnitSymbol = Scale.UnitType.ToString(),
                 IsCursorEnabled = false,
-                CursorProbeColor = dynamic.ConnectionProbeColor
+                CursorProbeColor = channelData.ConnectionProbeColor
             };
 
             CursorItemSource.Add(cursorItemViewModel);

@@ -154,7 +154,7 @@ namespace UILayer.Views.Common
         protected abstract void AfterMeasurementScaleChanged(ChannelScaleModel newValue);
         protected abstract bool BeforeMeasurementScaleChanged(ChannelScaleModel oldValue, ChannelScaleModel newValue);
         protected abstract void AfterMeasurementSourceChanged(MeasurementSource measurementSource);
-        protected abstract bool BeforeMeasurementSourceChanged(MeasurementSource field, MeasurementSource value);
+        protected abstract bool BeforeMeasurementSourceChanged(MeasurementSource oldValue, MeasurementSource newValue);
         protected abstract void AfterChannelColorChange(SolidColorBrush color);
         protected abstract void AfterExpanderVisibilityChange(bool isVisible);
 
