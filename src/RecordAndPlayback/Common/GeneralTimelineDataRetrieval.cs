@@ -99,7 +99,7 @@ namespace UILayer.RecordAndPlayback.Common
 
                 // Example: first 10 with count 5 gives 10..14 inclusive. With count 0, no block
                 // is fetched, but SetSelectedItem still runs.
-                ulong lastImageSequenceNo = firstImageSequenceNo + (uint)miniImagesCount - 1;
+                ulong lastImageSequenceNo = firstImageSequenceNo + miniImagesCount - 1;
                 for (ulong i = firstImageSequenceNo; i < firstImageSequenceNo + miniImagesCount; i++)
                 {
                     // Checked before every block so that a newer load stops this one between

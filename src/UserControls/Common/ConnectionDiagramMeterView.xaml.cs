@@ -78,8 +78,7 @@ namespace UILayer.UserControls.Common
         //Raised when the app state is changed
         private void StateManager_StateChanged(object sender, StateChangedEventArgs e)
         {
-            var appState = e.State;
-            switch (appState)
+            switch (e.State)
             {
                 case AppState.UserInterfaceReady:
                 {

@@ -368,12 +368,10 @@ namespace UILayer.UserControls.DigitalMultimeter
         [NotNull]
 		private MeasurementSource FindMeasurementSource([NotNull] MeterChannelConfigModel config)
 		{
-			var type = config.MeasurementType;
-
             // For these types, several entries share a measurement type and differ by signal type,
             // so both must match. Other types match on type alone. When nothing matches, the first
             // entry is returned.
-            switch (type)
+            switch (config.MeasurementType)
             {
                 case ChannelMeasurementType.MEASUREMENT_TYPE_VOLTAGE:
                 case ChannelMeasurementType.MEASUREMENT_TYPE_TEMPERATURE:

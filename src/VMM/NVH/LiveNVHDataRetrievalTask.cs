@@ -82,7 +82,6 @@ namespace UILayer.VMM.NVH
                 while (true)
                 {
                     // Do getting results work
-                    uint uResultSessionID = SessionID;
                     // Passed as 0 on every call; no frame number from an earlier result is carried
                     // over.
                     uint uPrevFrameNo = 0; //0, if no frame pending
@@ -113,7 +112,7 @@ namespace UILayer.VMM.NVH
 
 
 
-                    NativeMethods.VMMController_NVH_VA_GetResult(uResultSessionID, uPrevFrameNo, out iNVHResult, out uProbeType, out uMaxVibrationSources, out uMaxComponents, out uSpectraSize,
+                    NativeMethods.VMMController_NVH_VA_GetResult(SessionID, uPrevFrameNo, out iNVHResult, out uProbeType, out uMaxVibrationSources, out uMaxComponents, out uSpectraSize,
                         out pSpectrumFrequencies, out pSpectrumAmplitudes, out uFrameNo, out dFreqMax, out pRPM,
                         out pVSS, out dAmplThres, out dFreqOrdermax, out dTotalBar1RMS, out dTotalBar2RMS, out dTotalBar3RMS,
                         out dTotalBar4RMS, out dTotalBar5RMS, out nMicroSec, out pVibrationSources, out pVibrationEnable, out pNumComponents,

@@ -397,7 +397,7 @@ namespace UILayer.VMM.Oscilloscope
                 uLastBlockRetrieved = uBlockId;
 
                 // Divides us by 1e6; for example, 50 gives 0.00005.
-                float fSamplePeriod = (float)((double)us / 1e6);
+                float fSamplePeriod = (float)(us / 1e6);
 
                 // One zero-filled array of uFSmp entries is shared as the X values of every series
                 // in this frame. It is not filled here, so writing to it changes all series at
@@ -488,8 +488,7 @@ namespace UILayer.VMM.Oscilloscope
                 {
                     // Handlers receive the list even when it is empty, together with this block's
                     // trigger source, timestamp and freqMax.
-                    TriggerSourceType scopeTriggerMode = ConvertTriggerSource(uTriggerSource);
-                    SendLiveData(lstScreenData, scopeTriggerMode, uMicrosecTimestamp, freqMax);
+                    SendLiveData(lstScreenData, ConvertTriggerSource(uTriggerSource), uMicrosecTimestamp, freqMax);
                 }
 
                 // Zoom is read from the same block by a second native call, after the live frame
@@ -572,7 +571,7 @@ namespace UILayer.VMM.Oscilloscope
                     // gone out either way.
                     if (zoom_pStatus == 0)
                     {
-                        float fZoomSamplePeriod = (float)((double)zoom_us / 1e6);
+                        float fZoomSamplePeriod = (float)(zoom_us / 1e6);
 
                         float[] pZoomXGraphData = new float[zoom_pFSmp];
                         // Zoom series always carry zero out-of-range flags and no meter values.

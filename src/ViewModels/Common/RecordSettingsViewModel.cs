@@ -224,7 +224,7 @@ namespace UILayer.ViewModels.Common
                 if (null != _selectedRecordingType)
                     ResourceKeyName = RecordSettingProperties.GetRecordUnitResourceKey(_selectedRecordingType);
 
-                _selectedPrecisionType = PrecisionTypes.FirstOrDefault(x => x.Value == (long)settings.PrecisionType);
+                _selectedPrecisionType = PrecisionTypes.FirstOrDefault(x => x.Value == settings.PrecisionType);
                 _recordingFrom = settings.RecordingFrom;
                 _recordingLength = settings.RecordingLength;
                 _MaxRecordingLength = 0;
@@ -249,7 +249,7 @@ namespace UILayer.ViewModels.Common
 
             RecordSetting settings = RecordingManager.Instance.GetRecordSettings(OwnerToolId);
             _bLoadingSettings = true;
-            SelectedPrecisionType = PrecisionTypes.FirstOrDefault(x => x.Value == (long)settings.PrecisionType);
+            SelectedPrecisionType = PrecisionTypes.FirstOrDefault(x => x.Value == settings.PrecisionType);
             RecordingFrom = settings.RecordingFrom;
             RecordingLength = settings.RecordingLength;
             MaxRecordingLength = settings.RecordingLength;
@@ -382,9 +382,9 @@ namespace UILayer.ViewModels.Common
         /// </summary>
         protected virtual bool beforeRecordingFromChanged(double oldvalue, double newValue)
         {
-            if(_bLoadingSettings == false && newValue > (double)MaxRecordingFrom)
+            if(_bLoadingSettings == false && newValue > MaxRecordingFrom)
             {
-                RecordingFrom = (double)MaxRecordingFrom;
+                RecordingFrom = MaxRecordingFrom;
                 IsRecordingFromErrorPopupOpen = true;
                 return false;
             }

@@ -207,8 +207,7 @@ namespace UILayer.ViewModels.Common
             {
                 OnCanceled(OwnerID);
                 _saveFired = true;
-                Window w = (Window)obj;
-                w.Close();
+                ((Window)obj).Close();
             }
         }
 
@@ -255,8 +254,7 @@ namespace UILayer.ViewModels.Common
                 this.OnSaved(FullFilePath);
                 // Set before Close so OnClose does not also report a cancel.
                 _saveFired = true;
-                Window w = (Window)obj;
-                w.Close();
+                ((Window)obj).Close();
             }
         }
 

@@ -332,8 +332,7 @@ namespace UILayer.ViewModels.Common
 
         private void AppStateManager_StateChanged(object sender, UILayer.Event_Args.StateChangedEventArgs e)
         {
-            var state = e.State;
-            if (state == Enums.AppState.AppRunning)
+            if (e.State == Enums.AppState.AppRunning)
             {
                 OnAppRunning();
             }
@@ -622,9 +621,8 @@ namespace UILayer.ViewModels.Common
             // Logged only for a defined result code and a nonzero probe.
             if (ResultCode != StatusEventValueType.STATUS_VALUE_CHANNEL_UNDEFINED && ProbeId != 0)
             {
-                string s = string.Format("VMMStatusEventHandler Id:{0}, ResultCode:{1}, ChannelId:{2}, ProbeId: {3}",
-                    EventId, ResultCode, ChannelId, ProbeId);
-                App.Instance.VmmController.LogDebug (s );
+                App.Instance.VmmController.LogDebug(string.Format("VMMStatusEventHandler Id:{0}, ResultCode:{1}, ChannelId:{2}, ProbeId: {3}",
+                    EventId, ResultCode, ChannelId, ProbeId));
             }
         }
         private object _lock = new object();
