@@ -81,7 +81,7 @@ namespace UILayer.RecordAndPlayback.Common
         {
             // Only successful results (code 0) for this session count. Failures are ignored, so
             // any waiter keeps polling. The response id is stored, not the requested one.
-            if (uSessionId == sessionId && uResultCode == 0)
+            if (uSessionId == sessionId && uResultCode == (uint)ResponseCodes.RESPONSE_SUCCESS)
             {
                 lock (ListofLoadedBlocks)
                 {

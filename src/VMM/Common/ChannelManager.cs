@@ -75,7 +75,7 @@ namespace UILayer.VMM.Common
                     return;
 
                 state.IsChannelFree = true;
-                state.CurrentOwnerId = 0;
+                state.CurrentOwnerId = (uint)ChannelOwner.CHANNEL_OWNER_UNDEFINED;
             }
             RaiseChannelStateChanged(state);
         }

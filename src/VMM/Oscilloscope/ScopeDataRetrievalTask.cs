@@ -376,18 +376,18 @@ namespace UILayer.VMM.Oscilloscope
             if (ss == 0)
             {
                 // A meter reading is attached only to a channel that returned waveform data and
-                // whose data state is not 3. The same null test decides below whether the channel
+                // whose data state is not invalid. The same null test decides below whether the channel
                 // is published at all.
-                if (channel0_fpGraphData != null && ch0_datastate != 3)
+                if (channel0_fpGraphData != null && (MeterDataState)ch0_datastate != MeterDataState.eINVALID_DATA)
                     stChannel0Data.MeterChannelDataItem = new MeterChannelItem { ChannelId = 0, MeterDataState = (MeterDataState)ch0_datastate, Value = ch0_offset, RmsValue = ch0_rms, MinValue = ch0_min, MaxValue = ch0_max, AvgValue = ch0_avg, Frequency = ch0_freq };
 
-                if (channel1_fpGraphData != null && ch1_datastate != 3)
+                if (channel1_fpGraphData != null && (MeterDataState)ch1_datastate != MeterDataState.eINVALID_DATA)
                     stChannel1Data.MeterChannelDataItem = new MeterChannelItem { ChannelId = 1, MeterDataState = (MeterDataState)ch1_datastate, Value = ch1_offset, RmsValue = ch1_rms, MinValue = ch1_min, MaxValue = ch1_max, AvgValue = ch1_avg, Frequency = ch1_freq };
 
-                if (channel2_fpGraphData != null && ch2_datastate != 3)
+                if (channel2_fpGraphData != null && (MeterDataState)ch2_datastate != MeterDataState.eINVALID_DATA)
                     stChannel2Data.MeterChannelDataItem = new MeterChannelItem { ChannelId = 2, MeterDataState = (MeterDataState)ch2_datastate, Value = ch2_offset, RmsValue = ch2_rms, MinValue = ch2_min, MaxValue = ch2_max, AvgValue = ch2_avg, Frequency = ch2_freq };
 
-                if (channel3_fpGraphData != null && ch3_datastate != 3)
+                if (channel3_fpGraphData != null && (MeterDataState)ch3_datastate != MeterDataState.eINVALID_DATA)
                     stChannel3Data.MeterChannelDataItem = new MeterChannelItem { ChannelId = 3, MeterDataState = (MeterDataState)ch3_datastate, Value = ch3_offset, RmsValue = ch3_rms, MinValue = ch3_min, MaxValue = ch3_max, AvgValue = ch3_avg, Frequency = ch3_freq };
             }
             if (ss == 0)

@@ -260,7 +260,7 @@ namespace UILayer.ViewModels.Common
             if (settings.RecordingType == RecordingType.CONTINUOUS)
             {
                 SelectedRecordingType = RecordingTypes.FirstOrDefault(x => x.Option == RecordingOption.Continuous);
-                SelectedRecordingType.Value = 4;
+                SelectedRecordingType.Value = (int)RecordingType.CONTINUOUS;
             }
             else
             {
